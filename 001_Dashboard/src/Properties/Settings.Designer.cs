@@ -16,5 +16,15 @@ namespace Dashboard.Properties
                 return defaultInstance;
             }
         }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("files.vendor.example")]
+        public string UpdateServer
+        {
+            get
+            {
+                return ((string)(this["UpdateServer"]));
+            }
+        }
     }
 }
