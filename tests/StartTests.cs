@@ -1,0 +1,91 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Dashboard;
+using Xunit;
+
+namespace Tests
+{
+    public class StartTests
+    {
+        [Fact]
+        public void FirstStartShowsReaderOneAndADamagedSettingsFileStartsAnew()
+        {
+            MainForm form = Ui.NewMainForm();
+            File.WriteAllText(form.Settings_File, "damaged");
+            form.Dispose();
+            form = new MainForm();
+            TabPage page = Ui.Get<TabControl>(form, "TC_Readers").TabPages.Cast<TabPage>().Single();
+            Assert.Equal("Reader 1", page.Text);
+            Assert.Same(page, Ui.Reader(form).parentPage);
+            Assert.Equal("1.0.0.0", form.Version);
+            form.Dispose();
+        }
+
+        [Fact]
+        public void AddedAndRenamedReadersSurviveARestart()
+        {
+            MainForm form = Ui.NewMainForm();
+            form.Show();
+            Ui.Click(form, "addReaderToolStripMenuItem");
+            Ui.Reader(form, 1).ReaderName = "Finish";
+            Ui.Pump(300);
+            Assert.Equal("Finish", Ui.Get<TabControl>(form, "TC_Readers").TabPages[1].Text);
+            form.Close();
+
+            form = new MainForm();
+            Assert.Equal(new[] { "Reader 1", "Finish" }, Ui.Get<TabControl>(form, "TC_Readers").TabPages.Cast<TabPage>().Select(p => p.Text));
+            form.Dispose();
+        }
+
+        [Fact]
+        public void WindowRollsUpAndDown()
+        {
+            MainForm form = Ui.NewMainForm();
+            form.Show();
+            Ui.Click(Ui.Reader(form), "rollupWindowToolStripMenuItem");
+            Assert.Equal(100, form.Height);
+            Ui.Click(Ui.Reader(form), "rolldownWindowToolStripMenuItem");
+            Assert.Equal(450, form.Height);
+            form.Close();
+        }
+
+        [Fact]
+        public void ViewTagsOpensTheTagsWindowOnTheReadersDatabase()
+        {
+            MainForm form = Ui.NewMainForm();
+            form.Show();
+            Ui.Pump(300);
+            Ui.Click(Ui.Reader(form), "BTN_ViewTags");
+            TagsEventsForm tags = Application.OpenForms.OfType<TagsEventsForm>().Single();
+            DataGridView grid = Ui.Get<DataGridView>(tags.Controls.OfType<TagsView>().Single(), "DGV_Tags");
+            Assert.Equal(0, grid.Rows.Count);
+            Assert.NotNull(grid.Columns["comp_datetime"]);
+            tags.Close();
+            form.Close();
+        }
+
+        [Fact]
+        public void AboutShowsTheVersionAndReleaseNotesWithoutNotesOpenTheUpdateWindow()
+        {
+            MainForm form = Ui.NewMainForm();
+            form.Show();
+            File.Delete(form.Changelog_Path);
+            string about = null;
+            Assert.Equal(new[] { "About" }, Ui.Dialogs(() => Ui.Click(Ui.Reader(form), "aboutToolStripMenuItem"), f => about = Ui.Get<Label>(f, "LBL_Version").Text));
+            Assert.Equal("Dashboard 1.0.0.0", about);
+            Assert.Contains("Check_updates_form", Ui.Dialogs(() => Ui.Click(Ui.Reader(form), "releaseNotesToolStripMenuItem")));
+            form.Close();
+        }
+
+        [Fact]
+        public void UpdaterSaysSoWhenNoServerAnswers()
+        {
+            Dashboard_Update.MainForm updater = new Dashboard_Update.MainForm();
+            updater.Show();
+            Label status = Ui.Get<Label>(updater, "LBL_Status");
+            Assert.True(Ui.WaitFor(() => status.Text.Contains("failed")), status.Text);
+            updater.Close();
+        }
+    }
+}
