@@ -223,6 +223,8 @@ namespace Dashboard
             {
                 InvokeFunctions.SetLogProgressBarMax(this.logProgressBar, 100);
                 this.erasingLogData = false;
+                // The erase stopped recording, so the click starts it again.
+                recordStatus.Recording = false;
                 this.BTN_Recording_Click(this.BTN_Recording, new EventArgs());
             }
         }
