@@ -195,11 +195,17 @@ def elite_files():
     from pyftpdlib.authorizers import DummyAuthorizer
     from pyftpdlib.handlers import FTPHandler
     from pyftpdlib.servers import ThreadedFTPServer
+
+    class FtpHandler(FTPHandler):
+        def ftp_SIZE(self, path):
+            # The client asks SIZE before switching to binary: answer it in any mode.
+            self._current_type = 'i'
+            return FTPHandler.ftp_SIZE(self, path)
+
     authorizer = DummyAuthorizer()
     authorizer.add_anonymous(DATA, perm='elradfmw')
-    FTPHandler.authorizer = authorizer
-    FTPHandler.permit_foreign_addresses = True
-    ftp = ThreadedFTPServer((ADDRESS, 21), FTPHandler)
+    FtpHandler.authorizer = authorizer
+    ftp = ThreadedFTPServer((ADDRESS, 21), FtpHandler)
     threading.Thread(target=ftp.serve_forever, daemon=True).start()
 
 

@@ -85,7 +85,8 @@ namespace Dashboard
             if ((LocalFile != string.Empty) & (RemoteFile != string.Empty))
             {
                 ssh_process = new Process();
-                ssh_process.StartInfo.FileName = "pscp.exe";
+                // A full path, so that Mono runs the tool from the working folder as Windows does.
+                ssh_process.StartInfo.FileName = Path.GetFullPath("pscp.exe");
                 ssh_process.StartInfo.Arguments = "\"" + LocalFile.Replace("\"", "") + "\" \"root@" + RemoteFile.Replace("\"", "") + "\"";
                 ssh_process.StartInfo.UseShellExecute = false;
                 ssh_process.StartInfo.RedirectStandardInput = true;
@@ -251,7 +252,8 @@ namespace Dashboard
             Command = command;
 
             ssh_process = new Process();
-            ssh_process.StartInfo.FileName = "plink.exe";
+            // A full path, so that Mono runs the tool from the working folder as Windows does.
+            ssh_process.StartInfo.FileName = Path.GetFullPath("plink.exe");
             ssh_process.StartInfo.Arguments = "-ssh \"root@" + ReaderIP.ToString().Replace("\"", "") + "\"";
             ssh_process.StartInfo.UseShellExecute = false;
             ssh_process.StartInfo.RedirectStandardInput = true;
