@@ -416,13 +416,12 @@ namespace Dashboard
                         if (transferComplete != null)
                         {
                             transferComplete(false);
-                            break;
+                            return;
                         }
                     }
                 }
             }
-            // Runs after the loop whatever the outcome, so after a failure handlers get false and
-            // then true.
+            // Reached when the batch was not stopped by a failure.
             if (transferComplete != null)
             {
                 transferComplete(true);
