@@ -77,7 +77,7 @@ def lite_command(sock, cmd):
     elif cmd.startswith('ab0000e055'):
         send(sock, 'ARM9 Controller stand-in 2.4')
     elif cmd.startswith('ab0000372a'):
-        send(sock, 'Vdrive : 1.2', 'MB : 3.4')
+        send(sock, 'Vdrive : 1.2', 'MB : 2.10')
     elif cmd.startswith('ab00ff0995'):
         send(sock, line('000209' + format(state['mode'], '02x') + '00'))
     elif cmd.startswith('ab000309'):

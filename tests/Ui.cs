@@ -23,6 +23,42 @@ namespace Tests
             return (T)o.GetType().GetField(name, All).GetValue(o);
         }
 
+        public static void Set(object o, string name, object value)
+        {
+            o.GetType().GetField(name, All).SetValue(o, value);
+        }
+
+        public static IEnumerable<Control> All_Controls(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                yield return c;
+                foreach (Control child in All_Controls(c)) yield return child;
+            }
+        }
+
+        /// <summary>
+        /// Answers an open or save file dialog with the given path.
+        /// </summary>
+        public static void FileDialog(Form dialog, string path)
+        {
+            All_Controls(dialog).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+            All_Controls(dialog).OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
+        }
+
+        /// <summary>
+        /// Waits for a message box shown from any thread, closes it and returns its text.
+        /// </summary>
+        public static string MessageBoxText(int ms = 15000)
+        {
+            Form box = null;
+            WaitFor(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm")) != null, ms);
+            if (box == null) return null;
+            string text = Get<string>(box, "msgbox_text");
+            box.Invoke(new MethodInvoker(box.Close));
+            return text;
+        }
+
         public static object Call(object o, string name, params object[] args)
         {
             return o.GetType().GetMethods(All).First(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(o, args);
@@ -49,8 +85,8 @@ namespace Tests
         }
 
         /// <summary>
-        /// Runs open(); every window that appears meanwhile is handed to answer (which may click
-        /// one of its buttons) and then closed. Returns the type names of those windows.
+        /// Runs open(); the first window that appears is handed to answer (which may click one of
+        /// its buttons); every window that appears is then closed. Returns their type names.
         /// </summary>
         public static List<string> Dialogs(Action open, Action<Form> answer = null)
         {
@@ -59,12 +95,14 @@ namespace Tests
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 300 };
             timer.Tick += delegate
             {
-                Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => !before.Contains(f) && f.Visible);
+                // Windows of other threads (message boxes shown by a receive thread) are left to
+                // MessageBoxText.
+                Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => !before.Contains(f) && f.Visible && !f.InvokeRequired);
                 if (top != null)
                 {
                     before.Add(top);
-                    seen.Add(top.GetType().Name);
-                    if (answer != null) answer(top);
+                    seen.Add(top.GetType().Name == "MessageBoxForm" ? "MessageBox:" + Get<string>(top, "msgbox_text") : top.GetType().Name);
+                    if (answer != null && seen.Count == 1) answer(top);
                     if (!top.IsDisposed && top.Visible) top.Close();
                 }
             };
@@ -84,6 +122,7 @@ namespace Tests
             {
                 MainForm probe = new MainForm();
                 File.Delete(probe.Settings_File);
+                if (Directory.Exists(probe.Databases_Dir)) Directory.Delete(probe.Databases_Dir, true);
                 Settings.SaveSettings(probe.Settings_File, new SettingsContainer { AcceptedLicense = true });
                 probe.Dispose();
             }

@@ -30,13 +30,18 @@ namespace Dashboard
             try
             {
                 FtpWebRequest request = (FtpWebRequest)WebRequest.Create("ftp://" + readerIP + "/");
-                request.Method = WebRequestMethods.Ftp.ListDirectory;
+                request.Method = WebRequestMethods.Ftp.ListDirectoryDetails;
                 request.Credentials = anonymous;
                 using (StreamReader reader = new StreamReader(request.GetResponse().GetResponseStream()))
                 {
                     while (!reader.EndOfStream)
                     {
-                        LB_Files.Items.Add(reader.ReadLine());
+                        // Unix listing: folders start with "d", the name is the last field.
+                        string[] fields = reader.ReadLine().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                        if (fields.Length > 8 && !fields[0].StartsWith("d"))
+                        {
+                            LB_Files.Items.Add(fields[fields.Length - 1]);
+                        }
                     }
                 }
             }
