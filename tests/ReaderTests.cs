@@ -36,16 +36,10 @@ namespace Tests
         ReaderForm Connect(string ip)
         {
             form = Ui.NewMainForm();
-            form.Show();
-            Ui.Pump(200);
-            ReaderForm reader = Ui.Reader(form);
-            Ui.Set(reader, "ReaderIP", ip);
-            Ui.Click(reader, "BTN_Connect");
-            Assert.True(Ui.WaitFor(() => reader.Connected && reader.ReaderType != ReaderForm.ReaderTypes.Unknown));
-            return reader;
+            return Ui.Connect(form, ip);
         }
 
-        static string Text(ReaderForm reader, string label)
+        public static string Text(ReaderForm reader, string label)
         {
             return Ui.Get<Control>(reader, label).Text;
         }

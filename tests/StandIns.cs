@@ -12,7 +12,7 @@ namespace Tests
     /// </summary>
     public class StandIns : IDisposable
     {
-        public const string LiteIP = "127.0.0.12", EliteIP = "127.0.0.13";
+        public const string Server_Address = "127.0.0.11", LiteIP = "127.0.0.12", EliteIP = "127.0.0.13";
         public static readonly string Stubs = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "stubs"));
         public readonly string Folder = Path.Combine(Path.GetTempPath(), "standins-" + Guid.NewGuid().ToString("N"));
         public readonly string ServerFolder;
@@ -21,11 +21,14 @@ namespace Tests
         public StandIns()
         {
             Environment.SetEnvironmentVariable("DASHBOARD_STANDINS", Folder);
+            // Both programs' update server setting points at the stand-in.
+            Dashboard.Properties.Settings.Default["UpdateServer"] = Server_Address;
+            Dashboard_Update.Properties.Settings.Default["UpdateServer"] = Server_Address;
             ServerFolder = Path.Combine(Folder, "server", "products", "dashboard", "dashboard_32bit");
             Directory.CreateDirectory(ServerFolder);
             Serve("version.txt", "1.0.0.0");
             Serve("changelog.txt", "Dashboard 1.0.0.0 notes");
-            Server = Start("update_server.py", "127.0.0.11", Path.Combine(Folder, "server"));
+            Server = Start("update_server.py", Server_Address, Path.Combine(Folder, "server"));
             Lite = Start("reader.py", "lite", LiteIP, ReaderRoot(LiteIP));
             Elite = Start("reader.py", "elite", EliteIP, ReaderRoot(EliteIP));
             Thread.Sleep(1500);

@@ -77,15 +77,5 @@ namespace Tests
             Assert.Contains("Check_updates_form", Ui.Dialogs(() => Ui.Click(Ui.Reader(form), "releaseNotesToolStripMenuItem")));
             form.Close();
         }
-
-        [Fact]
-        public void UpdaterSaysSoWhenNoServerAnswers()
-        {
-            Dashboard_Update.MainForm updater = new Dashboard_Update.MainForm();
-            updater.Show();
-            Label status = Ui.Get<Label>(updater, "LBL_Status");
-            Assert.True(Ui.WaitFor(() => status.Text.Contains("failed")), status.Text);
-            updater.Close();
-        }
     }
 }

@@ -85,13 +85,15 @@ namespace Tests
         }
 
         /// <summary>
-        /// Runs open(); the first window that appears is handed to answer (which may click one of
-        /// its buttons); every window that appears is then closed. Returns their type names.
+        /// Runs open(); every window that appears meanwhile is recorded (message boxes with their
+        /// text). The first dialog that is not a message box is handed to answer (which may click
+        /// one of its buttons); dialogs are then closed, other windows are left open.
         /// </summary>
         public static List<string> Dialogs(Action open, Action<Form> answer = null)
         {
             List<Form> before = Application.OpenForms.Cast<Form>().ToList();
             List<string> seen = new List<string>();
+            bool answered = false;
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 300 };
             timer.Tick += delegate
             {
@@ -101,9 +103,14 @@ namespace Tests
                 if (top != null)
                 {
                     before.Add(top);
-                    seen.Add(top.GetType().Name == "MessageBoxForm" ? "MessageBox:" + Get<string>(top, "msgbox_text") : top.GetType().Name);
-                    if (answer != null && seen.Count == 1) answer(top);
-                    if (!top.IsDisposed && top.Visible) top.Close();
+                    bool box = top.GetType().Name == "MessageBoxForm";
+                    seen.Add(box ? "MessageBox:" + Get<string>(top, "msgbox_text") : top.GetType().Name);
+                    if (answer != null && !answered && !box)
+                    {
+                        answered = true;
+                        answer(top);
+                    }
+                    if (top.Modal && !top.IsDisposed && top.Visible) top.Close();
                 }
             };
             timer.Start();
@@ -111,6 +118,17 @@ namespace Tests
             Pump(300);
             timer.Stop();
             return seen;
+        }
+
+        public static ReaderForm Connect(MainForm form, string ip)
+        {
+            form.Show();
+            Pump(200);
+            ReaderForm reader = Reader(form);
+            Set(reader, "ReaderIP", ip);
+            Click(reader, "BTN_Connect");
+            Xunit.Assert.True(WaitFor(() => reader.Connected && reader.ReaderType != ReaderForm.ReaderTypes.Unknown));
+            return reader;
         }
 
         /// <summary>

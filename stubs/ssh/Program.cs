@@ -37,6 +37,9 @@ static class Program
             Directory.CreateDirectory(Path.GetDirectoryName(remote));
             File.Copy(local, remote, true);
             Console.WriteLine(Path.GetFileName(local) + " | " + new FileInfo(local).Length / 1024 + " kB | 100%");
+            Console.Out.Flush();
+            // As the real tool does, close the connection a moment after the last progress line.
+            System.Threading.Thread.Sleep(300);
             return 0;
         }
         string root = Root(targets[0]);
