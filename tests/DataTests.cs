@@ -107,5 +107,54 @@ namespace Tests
             Ui.Call(view, "UpdateReport");
             Assert.Equal(new[] { "BBB1" }, shown());
         }
+
+        [Fact]
+        public void TagsWindowImportsFixesTimesMarksPassagesExportsCopiesAndClears()
+        {
+            MainForm main_form = Ui.NewMainForm();
+            DataBase db = NewDataBase();
+            string import = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".txt");
+            Func<string, string, string> line = (uid, time) => "aa01" + uid + "0300261213" + time + "0a7c";
+            File.WriteAllLines(import, new[] { line("0000000000a1", "100000"), line("0000000000b2", "100001"), line("0000000000a1", "100002") + "LS", "noise", line("0000000000a1", "100020") });
+            TagsEventsForm window = new TagsEventsForm(db, "tags", "Finish");
+            window.Show();
+            TagsView view = window.Controls.OfType<TagsView>().Single();
+            Func<string> rows = () => string.Join(" ", db.GetAll_Tag_Events("tags").Select(t => t.uid.Substring(10) + t.time + t.fsls));
+
+            Ui.Dialogs(() => Ui.Click(view, "BTN_Import"), f => Ui.FileDialog(f, import));
+            Assert.Equal("a1100000None b2100001None a1100002LS a1100020None", rows());
+
+            Ui.Dialogs(() => Ui.Click(view, "BTN_Fix_Times"), f =>
+            {
+                DateTimePicker first = Ui.Get<DateTimePicker>(f, "DTP_FirstRead");
+                Assert.Equal(new DateTime(2026, 12, 13, 10, 0, 0), first.Value);
+                first.Value = first.Value.AddSeconds(-30);
+                Ui.Get<Button>(f, "BTN_OK").PerformClick();
+            });
+            Assert.Equal("a1095930None b2095931None a1095932LS a1095950None", rows());
+
+            Ui.Click(view, "BTN_FSLS");
+            Assert.Equal("a1095930FS b2095931FS b2095931LS a1095932LS a1095950FS a1095950LS", rows());
+
+            string csv = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".csv");
+            Ui.Dialogs(() => Ui.Click(view, "BTN_Export"), f => Ui.FileDialog(f, csv));
+            Assert.Equal(7, File.ReadAllLines(csv).Length);
+            Assert.Equal("01,0000000000a1,03,00,261213,095930,10,FS,", File.ReadAllLines(csv)[1]);
+
+            Ui.Set(view, "CurrentRow", 1);
+            Ui.Set(view, "CurrentColumn", 2);
+            Ui.Click(view, "Copy");
+            Assert.Equal("0000000000b2", Clipboard.GetText());
+            TextBox uid_filter = Ui.Get<TextBox>(view, "TB_UID");
+            // What a right click on the filter box does before its menu opens.
+            Ui.Call(Ui.Get<ContextMenuStrip>(view, "CMS_PasteTextBox"), "SetSourceControl", uid_filter);
+            Ui.Click(view, "TSMI_PasteTextBox");
+            Assert.Equal("0000000000b2", uid_filter.Text);
+
+            Ui.Click(view, "BTN_ClearDatabase");
+            Assert.Empty(db.GetAll_Tag_Events("tags"));
+            window.Close();
+            main_form.Dispose();
+        }
     }
 }

@@ -77,5 +77,21 @@ namespace Tests
             Assert.Contains("Check_updates_form", Ui.Dialogs(() => Ui.Click(Ui.Reader(form), "releaseNotesToolStripMenuItem")));
             form.Close();
         }
+
+        [Fact]
+        public void SaveTagsAsWritesTheReadersTags()
+        {
+            MainForm form = Ui.NewMainForm();
+            form.Show();
+            Ui.Pump(300);
+            DataBase db = new DataBase();
+            db.createDatabase(Path.Combine(form.Databases_Dir, "Reader 1_tags.db"));
+            db.createSqlTagTable("tags");
+            db.InsertInto_Tags("tags", new tag_t { reader = 1, uid = "0000000000c3", date = "261213", time = "101010", ms = 5, lrc = "7c", fsls = tag_t.FSLS_Options.FS });
+            string file = Path.Combine(Path.GetTempPath(), System.Guid.NewGuid().ToString("N") + ".txt");
+            Ui.Dialogs(() => Ui.Click(Ui.Reader(form), "saveTagsAsToolStripMenuItem"), f => Ui.FileDialog(f, file));
+            Assert.Equal(new[] { "aa010000000000c3000026121310101005" + "7cFS" }, File.ReadAllLines(file));
+            form.Close();
+        }
     }
 }
