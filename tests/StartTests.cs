@@ -23,6 +23,27 @@ namespace Tests
         }
 
         [Fact]
+        public void LicenceMustBeAcceptedOnFirstStartAndIsRemembered()
+        {
+            MainForm form = Ui.NewMainForm();
+            File.Delete(form.Settings_File);
+            form.Dispose();
+            form = new MainForm();
+            Assert.Equal(new[] { "License_form" }, Ui.Dialogs(() => form.Show(), f => Ui.Get<Button>(f, "BTN_Decline").PerformClick()));
+            Assert.False(form.Visible);
+            Assert.False(Settings.GetSettings(form.Settings_File).AcceptedLicense);
+
+            form = new MainForm();
+            Assert.Equal(new[] { "License_form", "MainForm" }, Ui.Dialogs(() => form.Show(), f => Ui.Get<Button>(f, "BTN_Accept").PerformClick()));
+            Assert.True(form.Visible);
+            form.Close();
+            Assert.True(Settings.GetSettings(form.Settings_File).AcceptedLicense);
+            form = new MainForm();
+            Assert.Equal(new[] { "MainForm" }, Ui.Dialogs(() => form.Show()));
+            form.Close();
+        }
+
+        [Fact]
         public void AddedAndRenamedReadersSurviveARestart()
         {
             MainForm form = Ui.NewMainForm();

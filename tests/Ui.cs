@@ -115,7 +115,7 @@ namespace Tests
             };
             timer.Start();
             open();
-            Pump(300);
+            Pump(700);
             timer.Stop();
             return seen;
         }
