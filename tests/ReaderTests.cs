@@ -49,6 +49,16 @@ namespace Tests
             return Ui.Get<RecordStatus>(reader, "recordStatus");
         }
 
+        static void SetLiteClock(DateTime time)
+        {
+            using (TcpClient client = new TcpClient(StandIns.LiteIP, 10000))
+            {
+                byte[] command = Encoding.ASCII.GetBytes(Pelviria.GetSetDateCmnd(time) + "\r\n");
+                client.GetStream().Write(command, 0, command.Length);
+                Ui.Pump(300);
+            }
+        }
+
         [Fact]
         public void LiteConnectsAndDisconnects()
         {
@@ -86,17 +96,20 @@ namespace Tests
         [Fact]
         public void SetTimeBringsTheReaderClockToTheComputersAndGunTimeIsShown()
         {
-            using (TcpClient client = new TcpClient(StandIns.LiteIP, 10000))
+            SetLiteClock(DateTime.Now.AddHours(-1));
+            ReaderForm reader;
+            try
             {
-                byte[] command = Encoding.ASCII.GetBytes(Pelviria.GetSetDateCmnd(DateTime.Now.AddHours(-1)) + "\r\n");
-                client.GetStream().Write(command, 0, command.Length);
-                Ui.Pump(300);
+                reader = Connect(StandIns.LiteIP);
+                Assert.True(Ui.WaitFor(() => reader.Time_Diff.TotalMinutes < -59));
+                Ui.Click(reader, "BTN_SetTime");
+                Assert.True(Ui.Get<CheckBox>(reader, "CB_SentDate").Checked);
+                Assert.True(Ui.WaitFor(() => !Ui.Get<CheckBox>(reader, "CB_SentDate").Checked && Math.Abs(reader.Time_Diff.TotalSeconds) < 2));
             }
-            ReaderForm reader = Connect(StandIns.LiteIP);
-            Assert.True(Ui.WaitFor(() => reader.Time_Diff.TotalMinutes < -59));
-            Ui.Click(reader, "BTN_SetTime");
-            Assert.True(Ui.Get<CheckBox>(reader, "CB_SentDate").Checked);
-            Assert.True(Ui.WaitFor(() => !Ui.Get<CheckBox>(reader, "CB_SentDate").Checked && Math.Abs(reader.Time_Diff.TotalSeconds) < 2));
+            finally
+            {
+                SetLiteClock(DateTime.Now);
+            }
 
             StandIns.Antenna(standIns.Lite, "gun");
             string message = Ui.MessageBoxText();

@@ -18,6 +18,13 @@ namespace Tests
     {
         const BindingFlags All = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
 
+        static Ui()
+        {
+            // The reader views' timers sleep in their callbacks, and every test leaves a few of
+            // them running: on a machine of two cores the pool must not wait to grow.
+            ThreadPool.SetMinThreads(64, 64);
+        }
+
         public static T Get<T>(object o, string name)
         {
             return (T)o.GetType().GetField(name, All).GetValue(o);
