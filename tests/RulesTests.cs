@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
 using Dashboard;
 using Dashboard.Recording;
 using Xunit;
@@ -82,6 +85,47 @@ namespace Tests
             // A: 10:00:00-10:00:09 (gaps of 4 and 5 s), then 10:00:15.01-10:00:17 after a gap of 6.01 s.
             // B: one read, marked both FS and LS.
             Assert.Equal(new[] { "A100000FS", "B100001FS", "B100001LS", "A100009LS", "A100015FS", "A100017LS" }, marked.Select(Describe));
+        }
+
+        [Fact]
+        public void ConnectorSendsEveryMessageAndSeesTheUnitCloseOrReset()
+        {
+            ExceptionLogger.logger = new Logger(System.IO.Path.GetTempFileName());
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            TCP_Connector connector = new TCP_Connector("Data");
+            List<string> errors = new List<string>();
+            connector.ErrorMessage += (c, message) => errors.Add(message);
+            connector.Connect("127.0.0.1", port);
+            Socket unit = listener.AcceptSocket();
+            Assert.True(Ui.WaitFor(() => connector.Connected));
+            // Two sends in a row, the second while the first may still be running.
+            connector.Send("one\r\n");
+            connector.Send("two\r\n");
+            string received = string.Empty;
+            byte[] buffer = new byte[100];
+            unit.ReceiveTimeout = 3000;
+            while (!received.Contains("two"))
+            {
+                int n = unit.Receive(buffer);
+                if (n == 0) break;
+                received += Encoding.ASCII.GetString(buffer, 0, n);
+            }
+            Assert.Equal("Hello Worldone\r\ntwo\r\n", received);
+
+            unit.Close();
+            Assert.True(Ui.WaitFor(() => !connector.Connected, 3000), "closed by the unit");
+
+            connector.Connect("127.0.0.1", port);
+            unit = listener.AcceptSocket();
+            Assert.True(Ui.WaitFor(() => connector.Connected));
+            unit.LingerState = new LingerOption(true, 0);
+            unit.Close();
+            Assert.True(Ui.WaitFor(() => !connector.Connected, 3000), "reset by the unit");
+            Assert.Contains("ConnectionReset", errors);
+            connector.Disconnect();
+            listener.Stop();
         }
     }
 }

@@ -40,11 +40,6 @@ namespace Dashboard
         /// </summary>
         private SocketAsyncEventArgs socketEventArg = new SocketAsyncEventArgs(); //Used for connecting and receiving.
         /// <summary>
-        /// Used only by Send, so outgoing data never reuses the buffer that the receive loop is
-        /// reading into.
-        /// </summary>
-        private SocketAsyncEventArgs socketEventArgSend = new SocketAsyncEventArgs();
-        /// <summary>
         /// Text after the last newline waits here until a later receive completes the line, so a
         /// line split across two reads still reaches DataReceived whole.
         /// </summary>
@@ -168,8 +163,7 @@ namespace Dashboard
         public void Connect(String IpString, int port)
         {
             destinationPort = port;
-            // An address that does not parse is dropped without any error message, and no socket
-            // is created.
+            // An address that does not parse creates no socket and is reported as an error message.
             if (IPAddress.TryParse(IpString, out destinationAddr))
             {
                 IPEndPoint destination = new IPEndPoint(destinationAddr, destinationPort);
@@ -178,6 +172,11 @@ namespace Dashboard
                     // Reset first, so a new connect that succeeds always moves the state from
                     // false to true and raises ConnectionChanged.
                     Connected = false;
+                    // A socket of an earlier connect is closed before it is replaced.
+                    if (sock != null)
+                    {
+                        sock.Close();
+                    }
                     sock = new Socket(destination.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
                     sock.LingerState = new System.Net.Sockets.LingerOption(false, 0);  //Do not linger on close.
                     // A fresh args object each time keeps a pending operation on an earlier socket
@@ -186,12 +185,11 @@ namespace Dashboard
                     socketEventArg.Completed += new System.EventHandler<System.Net.Sockets.SocketAsyncEventArgs>(SocketEventArg_Completed);
                     socketEventArg.RemoteEndPoint = new System.Net.IPEndPoint(destinationAddr, destinationPort);
                     socketEventArg.UserToken = sock;
-                    // The return value is ignored, so a connect that finishes at once does not
-                    // reach ProcessConnect.
-                    sock.ConnectAsync(socketEventArg);
-                    socketEventArgSend = new System.Net.Sockets.SocketAsyncEventArgs();
-                    socketEventArgSend.RemoteEndPoint = new System.Net.IPEndPoint(destinationAddr, destinationPort);
-                    socketEventArgSend.UserToken = sock;
+                    // A connect that finishes at once raises no Completed event, so it is processed here.
+                    if (!sock.ConnectAsync(socketEventArg))
+                    {
+                        ProcessConnect(socketEventArg);
+                    }
                 }
                 catch (SocketException error)
                 {
@@ -210,6 +208,10 @@ namespace Dashboard
                     }
                }  //Catches any connection errors and returns the error message
             }
+            else if (errorMessageHandlers != null)
+            {
+                errorMessageHandlers(this, "Invalid IP address: " + IpString);
+            }
         }
         //Method Send.  Sends data to the unit.
         public void Send(String stringData)
@@ -222,9 +224,10 @@ namespace Dashboard
                 {
                     byte[] data;
                     data = Encoding.UTF8.GetBytes(stringData);
+                    // Each send has its own args, so a send still running neither makes this one
+                    // throw nor shares the buffer that the receive loop is reading into.
+                    SocketAsyncEventArgs socketEventArgSend = new SocketAsyncEventArgs();
                     socketEventArgSend.SetBuffer(data, 0, data.Length);
-                    // Any send still running on socketEventArgSend must finish before this is
-                    // called again, or SendAsync throws, and that error is only logged.
                     sock.SendAsync(socketEventArgSend);
                 }
             }
@@ -240,11 +243,14 @@ namespace Dashboard
         //Method Disconnect.  Disconnects from the unit.
         public void Disconnect()
         {
-            if (sock != null && sock.Connected)
+            if (sock != null)
             {
                 // Shutting down the send side before Close lets the unit see an orderly end of the
-                // stream.
-                sock.Shutdown(SocketShutdown.Send);
+                // stream; a socket that is connecting or was dropped is closed all the same.
+                if (sock.Connected)
+                {
+                    sock.Shutdown(SocketShutdown.Send);
+                }
                 sock.Close();
             }
             // Set even when there was no socket, so listeners always end up seeing the
@@ -299,10 +305,15 @@ namespace Dashboard
                         Connected = false;
                     }
                 }
-                else if (errorMessageHandlers != null)
+                else
                 {
-                    //Network errors.
-                    errorMessageHandlers(this, "Network error, try checking IP and Port and closing any other open connections");
+                    // The failed connect's socket is closed.
+                    (e.UserToken as Socket).Close();
+                    if (errorMessageHandlers != null)
+                    {
+                        //Network errors.
+                        errorMessageHandlers(this, "Network error, try checking IP and Port and closing any other open connections");
+                    }
                 }  //Returns connection error
             }
             catch (Exception connectError)  //Catches any connection errors and returns the error message
@@ -330,18 +341,25 @@ namespace Dashboard
             }
             else
             {
-                // When this runs from SocketEventArg_Completed, nothing catches it; when it runs
-                // from ProcessConnect, the outer catch there reports it.
-                throw new SocketException((Int32)e.SocketError);
+                // A failed greeting send ends the connection and is reported, whichever thread
+                // runs this.
+                Connected = false;
+                if (errorMessageHandlers != null)
+                {
+                    errorMessageHandlers(this, e.SocketError.ToString());
+                }
             }
         }
         //Process receive data
         private void ProcessReceive(SocketAsyncEventArgs e)
         {
-            if (e.SocketError == SocketError.Success)
+            if (e.SocketError == SocketError.Success && e.BytesTransferred == 0)
             {
-                // A zero-byte read adds nothing here but still starts another receive while
-                // connected.
+                // A zero-byte read means the unit closed the connection.
+                Connected = false;
+            }
+            else if (e.SocketError == SocketError.Success)
+            {
                 tempStr = tempStr +  Encoding.UTF8.GetString(e.Buffer, 0,e.BytesTransferred);
                 if(tempStr.Contains('\n'))
                 {
@@ -364,9 +382,12 @@ namespace Dashboard
                     try
                     {
                         Socket s = e.UserToken as Socket;
-                        // The return value is ignored, so a receive that finishes at once is not
-                        // processed until a later completion.
-                        s.ReceiveAsync(e);
+                        // A receive that finishes at once raises no Completed event, so it is
+                        // processed here.
+                        if (!s.ReceiveAsync(e))
+                        {
+                            ProcessReceive(e);
+                        }
                     }
                     catch (ObjectDisposedException)
                     {
@@ -382,6 +403,8 @@ namespace Dashboard
                     // socket raises no error message.
                     return;  //Socket connection was force closed on purpose
                 }
+                // The receive loop ends here, so the connection is marked lost.
+                Connected = false;
                 if (errorMessageHandlers != null)
                 {
                     errorMessageHandlers(this, e.SocketError.ToString()); //Data receive Errors
