@@ -138,6 +138,14 @@ namespace Tests
             Assert.Contains(records, l => l.Contains("0b0000000001"));
             Assert.Contains(records, l => l.Contains("0b0000000002"));
 
+            // After a download, a replay from the Recording window still gets every record.
+            Ui.Click(form, "recordingToolStripMenuItem");
+            Form window = Application.OpenForms.OfType<Recording>().Single();
+            string replayed = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".txt");
+            Ui.Dialogs(() => Ui.Click(window, "BTN_Replay"), f => Ui.FileDialog(f, replayed));
+            Assert.True(Ui.WaitFor(() => !reader.playingBack && File.Exists(replayed) && File.ReadAllText(replayed).Contains("0b0000000002")), "replay");
+            window.Close();
+
             int erased = Status(reader).ErasedRecords;
             List<System.Drawing.Color> colours = new List<System.Drawing.Color>();
             Timer watch = new Timer { Interval = 50 };
@@ -164,8 +172,20 @@ namespace Tests
         public void RecordingWindowShowsAndSwitchesRecording()
         {
             ReaderForm reader = Connect(StandIns.LiteIP);
+            Assert.True(Ui.WaitFor(() => Status(reader) != null));
             Ui.Click(form, "recordingToolStripMenuItem");
             Form window = Application.OpenForms.OfType<Dashboard.Recording.Recording>().Single();
+            // An erase before the window has any record status restarts recording.
+            Timer yes = new Timer { Interval = 300 };
+            yes.Tick += delegate
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+                if (box != null) Ui.All_Controls(box).OfType<Button>().First(b => b.Text.Replace("&", "") == "Yes").PerformClick();
+            };
+            yes.Start();
+            Ui.Click(window, "BTN_Erase");
+            yes.Stop();
+            Assert.True(Ui.WaitFor(() => { Ui.Click(window, "BTN_Update"); Ui.Pump(500); return Ui.Get<Label>(window, "LBL_RecordingValue").Text == "True"; }), "after erase");
             Ui.Click(window, "BTN_RecordingStop");
             Assert.True(Ui.WaitFor(() => Ui.Get<Label>(window, "LBL_RecordingValue").Text == "False" && Ui.Get<Label>(window, "LBL_TotalRecordsCount").Text == "100000"));
             Ui.Click(window, "BTN_RecordingStart");

@@ -191,6 +191,7 @@ namespace Dashboard
                     if (this.streamWriter != null)
                     {
                         this.streamWriter.Close();
+                        this.streamWriter = null;
                     }
                     Thread.Sleep(200);
                     this.TCP_Data.Send("ab00ff4bc2\r\n");
@@ -296,11 +297,11 @@ namespace Dashboard
                     }
                     InvokeFunctions.SetLogProgressBarText(this.logProgressBar, str);
                     InvokeFunctions.SetLogProgressBarValue(this.logProgressBar, num);
-                    if (num < 100)
+                    if (num < 0x43)
                     {
                         InvokeFunctions.SetLogProgressBarColor(this.logProgressBar, System.Drawing.Color.LightGreen);
                     }
-                    else if (num < 0x43)
+                    else if (num < 100)
                     {
                         InvokeFunctions.SetLogProgressBarColor(this.logProgressBar, System.Drawing.Color.Goldenrod);
                     }
@@ -499,16 +500,20 @@ namespace Dashboard
             if (this.GotStarupDate & this.Connected)
             {
                 TimeSpan span = (TimeSpan)(DateTime.Now - this.StartupDate);
-                InvokeFunctions.SetLabelText(this.LBL_up_time, (span.Hours.ToString("D2") + ":" + span.Minutes.ToString("D2") + ":" + span.Seconds.ToString("D2")));
+                InvokeFunctions.SetLabelText(this.LBL_up_time, (((int)span.TotalHours).ToString("D2") + ":" + span.Minutes.ToString("D2") + ":" + span.Seconds.ToString("D2")));
             }
-            List<tag_t> list = this.TempTagList.ToList<tag_t>();
-            this.TempTagList.RemoveRange(0, list.Count);
-            if (list.Count > 0)
+            // The receive thread adds to these lists at the same time, so both hold this lock.
+            lock (this.TagFSLS_List)
             {
-                this.DisconnectTimer.Stop();
-                this.DisconnectTimer.Start();
+                List<tag_t> list = this.TempTagList.ToList<tag_t>();
+                this.TempTagList.RemoveRange(0, list.Count);
+                if (list.Count > 0)
+                {
+                    this.DisconnectTimer.Stop();
+                    this.DisconnectTimer.Start();
+                }
+                this.DoLastSeen(list);
             }
-            this.DoLastSeen(list);
         }
 
         private void DoLastSeen(List<tag_t> ListToAdd)
@@ -851,31 +856,35 @@ namespace Dashboard
                                 }
                                 else
                                 {
-                                    tag_t tag = Pelviria.GetTag(message);
-                                    tag.comp_datetime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
-                                    TagFSLS tfsls = this.TagFSLS_List.Find(delegate(TagFSLS u)
+                                    // The timer thread takes these lists at the same time, so both hold this lock.
+                                    lock (this.TagFSLS_List)
                                     {
-                                        return u.tag.uid == tag.uid;
-                                    });
-                                    if (tfsls == null)
-                                    {
-                                        this.TagFSLS_List.Add(new TagFSLS(tag));
-                                        this.TempTagList.Add(tag);
-                                        string str = this.TagsFS_List.Find(delegate(string u)
+                                        tag_t tag = Pelviria.GetTag(message);
+                                        tag.comp_datetime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+                                        TagFSLS tfsls = this.TagFSLS_List.Find(delegate(TagFSLS u)
                                         {
-                                            return u == tag.uid;
+                                            return u.tag.uid == tag.uid;
                                         });
-                                        if (str == null)
+                                        if (tfsls == null)
                                         {
-                                            this.Unique_Tags++;
-                                            this.TagsFS_List.Add(tag.uid);
+                                            this.TagFSLS_List.Add(new TagFSLS(tag));
+                                            this.TempTagList.Add(tag);
+                                            string str = this.TagsFS_List.Find(delegate(string u)
+                                            {
+                                                return u == tag.uid;
+                                            });
+                                            if (str == null)
+                                            {
+                                                this.Unique_Tags++;
+                                                this.TagsFS_List.Add(tag.uid);
+                                            }
+                                            tag.fsls = tag_t.FSLS_Options.FS;
                                         }
-                                        tag.fsls = tag_t.FSLS_Options.FS;
-                                    }
-                                    else
-                                    {
-                                        tfsls.count = 0;
-                                        tfsls.tag = tag;
+                                        else
+                                        {
+                                            tfsls.count = 0;
+                                            tfsls.tag = tag;
+                                        }
                                     }
                                 }
                             }
@@ -948,8 +957,20 @@ namespace Dashboard
             AutoResetEvent waitHandle = new AutoResetEvent(false);
             Thread thread = new Thread(delegate()
             {
-                goForIt();
-                waitHandle.Set();
+                // The waiting thread is released even when the action fails, and the failure is
+                // logged rather than ending the program.
+                try
+                {
+                    goForIt();
+                }
+                catch (Exception exception)
+                {
+                    ExceptionLogger.logger.LogExceiption(exception);
+                }
+                finally
+                {
+                    waitHandle.Set();
+                }
             });
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
@@ -965,7 +986,7 @@ namespace Dashboard
                     this.Connected = true;
                 }
                 message = message.Trim(new char[] { '\n', '\r' });
-                if ((message.Length > 0x16) && ((message.Substring(0, 2) == "ab") || ((message.Substring(0, 2) == "aa") & (message.Substring(4, 4) == "0902"))))
+                if ((message.Length > 0x16) && (((message.Substring(0, 2) == "ab") || (message.Substring(0, 2) == "aa")) & (message.Substring(4, 4) == "0902")))
                 {
                     this.SetReaderDate(message);
                 }
@@ -1388,12 +1409,12 @@ namespace Dashboard
             try
             {
                 this.StartupDate = this.FtpClass.Get_Elite_Startup_Time(this.ReaderIP);
+                this.GotStarupDate = true;
             }
             catch (Exception exception)
             {
                 ExceptionLogger.logger.LogExceiption(exception);
             }
-            this.GotStarupDate = true;
             this.TCP_Command_port.Send("showinfo\r\n");
         }
 
@@ -1617,8 +1638,11 @@ namespace Dashboard
 
         private void BTN_Clear_Counter_Click(object sender, EventArgs e)
         {
-            this.Unique_Tags = 0;
-            this.TagsFS_List.Clear();
+            lock (this.TagFSLS_List)
+            {
+                this.Unique_Tags = 0;
+                this.TagsFS_List.Clear();
+            }
         }
 
         private void checkForUpdatesToolStripMenuItem_Click(object sender, EventArgs e)
@@ -2079,6 +2103,10 @@ namespace Dashboard
                 SaveFileDialog dialog = new SaveFileDialog();
                 if (dialog.ShowDialog() == DialogResult.OK)
                 {
+                    if (this.streamWriter != null)
+                    {
+                        this.streamWriter.Close();
+                    }
                     this.streamWriter = new StreamWriter(dialog.FileName);
                     this.playingBack = true;
                     this.TCP_Data.Send("ab00014b02b9\r\n");

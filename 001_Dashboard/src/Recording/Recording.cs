@@ -141,10 +141,11 @@ namespace Dashboard.Recording
                     #region Close the stream
 
                     // Closes the file opened in BTN_Replay_Click once the played count reaches the
-                    // recorded count.
+                    // recorded count; later replay lines are then dropped.
                     if (streamWriter != null)
                     {
                         streamWriter.Close();
+                        streamWriter = null;
                     }
 
                     #endregion
@@ -193,9 +194,9 @@ namespace Dashboard.Recording
             #region Hide the progress bar
 
             // Requires erasingData, so a clear message without a confirmed erase does not restart
-            // recording.
+            // recording. With no status received yet, nothing is known to be playing back.
             if (message.Substring(4, 4) == "0c4b" && //Clear records information
-                recordStatus.PlayingBack == false &&
+                (recordStatus == null || recordStatus.PlayingBack == false) &&
                 erasingData == true)
             {
                 //Hide the progress bar
@@ -315,7 +316,11 @@ namespace Dashboard.Recording
             //Ask
             if (saveFileDialog_NameFile.ShowDialog() == DialogResult.OK)
             {
-                //Create the stream
+                //Close the file of an earlier replay, then create the stream
+                if (streamWriter != null)
+                {
+                    streamWriter.Close();
+                }
                 streamWriter = new StreamWriter(saveFileDialog_NameFile.FileName);
 
                 //Start playing back
