@@ -133,6 +133,13 @@ namespace Tests
             });
             Assert.Equal("a1095930None b2095931None a1095932LS a1095950None", rows());
 
+            // With a filter, only the rows shown are marked; the hidden ones stay as they were.
+            Ui.Get<TextBox>(view, "TB_UID").Text = "a1";
+            Ui.Click(view, "BTN_Update");
+            Ui.Click(view, "BTN_FSLS");
+            Assert.Equal("b2095931None a1095930FS a1095932LS a1095950FS a1095950LS", rows());
+            Ui.Get<TextBox>(view, "TB_UID").Text = string.Empty;
+            Ui.Click(view, "BTN_Update");
             Ui.Click(view, "BTN_FSLS");
             Assert.Equal("a1095930FS b2095931FS b2095931LS a1095932LS a1095950FS a1095950LS", rows());
 
@@ -143,6 +150,12 @@ namespace Tests
 
             Ui.Set(view, "CurrentRow", 1);
             Ui.Set(view, "CurrentColumn", 2);
+            Ui.Click(view, "Copy");
+            Assert.Equal("0000000000b2", Clipboard.GetText());
+            // An empty cell, or a row that is no longer shown, copies nothing.
+            Ui.Set(view, "CurrentColumn", Ui.Get<DataGridView>(view, "DGV_Tags").Columns["comp_datetime"].Index);
+            Ui.Click(view, "Copy");
+            Ui.Set(view, "CurrentRow", 60);
             Ui.Click(view, "Copy");
             Assert.Equal("0000000000b2", Clipboard.GetText());
             TextBox uid_filter = Ui.Get<TextBox>(view, "TB_UID");

@@ -160,13 +160,22 @@ namespace Dashboard
 
         public void Update_Tags_date_time(string tablename, List<tag_t> tag_event_list)
         {
-            // The updates share one transaction; if one throws, COMMIT is skipped and the
-            // transaction stays open on the connection.
+            // The updates share one transaction; if one throws, the transaction is rolled back
+            // and the exception goes on to the caller.
             this.sqlite_cmd.CommandText = "BEGIN;";
             this.sqlite_cmd.ExecuteNonQuery();
-            tag_event_list.ForEach(delegate (tag_t u) {
-                this.Update_Tag_date_time(tablename, u);
-            });
+            try
+            {
+                tag_event_list.ForEach(delegate (tag_t u) {
+                    this.Update_Tag_date_time(tablename, u);
+                });
+            }
+            catch
+            {
+                this.sqlite_cmd.CommandText = "ROLLBACK;";
+                this.sqlite_cmd.ExecuteNonQuery();
+                throw;
+            }
             this.sqlite_cmd.CommandText = "COMMIT;";
             this.sqlite_cmd.ExecuteNonQuery();
         }
@@ -192,6 +201,8 @@ namespace Dashboard
             catch
             {
                 this.sqlite_datareader.Close();
+                // A table that was dropped before a later step failed is created again.
+                this.createSqlTagTable(tableName);
             }
         }
 

@@ -40,19 +40,19 @@ namespace Dashboard
         {
             try
             {
-                System.IO.StreamWriter file = new System.IO.StreamWriter(fileName);
-                file.WriteLine("ReaderID, UID, Chan1,Chan2,Date,Time,ms,FSLS, Computer Time");
-                tag_event_list.ForEach(u => file.WriteLine(CreateTagCSVLine(u)));
-
-                file.Close();
+                // The file is closed on the error path too.
+                using (System.IO.StreamWriter file = new System.IO.StreamWriter(fileName))
+                {
+                    file.WriteLine("ReaderID, UID, Chan1,Chan2,Date,Time,ms,FSLS, Computer Time");
+                    tag_event_list.ForEach(u => file.WriteLine(CreateTagCSVLine(u)));
+                }
             }
             catch (Exception ex)
             {
                 ExceptionLogger.logger.LogExceiption(ex);
                 MessageBox.Show(ex.Message);
+                return false;
             }
-            // The method returns true even when writing failed, because the error is only logged
-            // and shown.
             return true;
         }
 
@@ -78,15 +78,16 @@ namespace Dashboard
         {
             try
             {
-                System.IO.StreamWriter file = new System.IO.StreamWriter(fileName);
-                tag_event_list.ForEach(u => file.WriteLine(CreateTagTextLine(u)));
-
-                file.Close();
+                using (System.IO.StreamWriter file = new System.IO.StreamWriter(fileName))
+                {
+                    tag_event_list.ForEach(u => file.WriteLine(CreateTagTextLine(u)));
+                }
             }
             catch (Exception ex)
             {
                 ExceptionLogger.logger.LogExceiption(ex);
                 MessageBox.Show(ex.Message);
+                return false;
             }
             return true;
         }
@@ -160,6 +161,7 @@ namespace Dashboard
                     }
 
                 }
+                sr.Close();
             }
         }
     }

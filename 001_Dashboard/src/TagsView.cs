@@ -136,15 +136,17 @@ namespace Dashboard
         {
             try
             {
-                System.IO.StreamWriter file = new System.IO.StreamWriter(fileName);
-                file.WriteLine("ReaderID, UID, Chan1,Chan2,Date,Time,ms,FSLS, Computer Time");
-                Tag_Event_List.ForEach(u => file.WriteLine(CreateTagCSVLine(u)));
-                file.Close();
+                using (System.IO.StreamWriter file = new System.IO.StreamWriter(fileName))
+                {
+                    file.WriteLine("ReaderID, UID, Chan1,Chan2,Date,Time,ms,FSLS, Computer Time");
+                    Tag_Event_List.ForEach(u => file.WriteLine(CreateTagCSVLine(u)));
+                }
             }
             catch (Exception ex)
             {
                 ExceptionLogger.logger.LogExceiption(ex);
                 MessageBox.Show(ex.Message);
+                return false;
             }
             return true;
         }
@@ -160,14 +162,16 @@ namespace Dashboard
         {
             try
             {
-                System.IO.StreamWriter file = new System.IO.StreamWriter(fileName);
-                Tag_Event_List.ForEach(u => file.WriteLine(CreateTagTextLine(u)));
-                file.Close();
+                using (System.IO.StreamWriter file = new System.IO.StreamWriter(fileName))
+                {
+                    Tag_Event_List.ForEach(u => file.WriteLine(CreateTagTextLine(u)));
+                }
             }
             catch (Exception ex)
             {
                 ExceptionLogger.logger.LogExceiption(ex);
                 MessageBox.Show(ex.Message);
+                return false;
             }
             return true;
         }
@@ -302,8 +306,8 @@ namespace Dashboard
         private void Copy_Click(object sender, EventArgs e)
         {
             // HitTest returns -1 for a click outside the cells, so Copy does nothing until a cell
-            // has been clicked.
-            if (CurrentRow >= 0 & CurrentColumn >= 0)
+            // has been clicked; a row that a filter took away, or an empty cell, copies nothing.
+            if (CurrentRow >= 0 & CurrentColumn >= 0 && CurrentRow < DGV_Tags.Rows.Count && !string.IsNullOrEmpty(Convert.ToString(DGV_Tags.Rows[CurrentRow].Cells[CurrentColumn].Value)))
             {
                 Clipboard.SetText(DGV_Tags.Rows[CurrentRow].Cells[CurrentColumn].Value.ToString());
             }
@@ -334,11 +338,13 @@ namespace Dashboard
         {
             MainClass.Main_Form.Cursor = Cursors.WaitCursor;
             PelviriaFSLS ipfsls = new PelviriaFSLS();
-            // Tag_Event_List is the filtered list on screen, so the table is cleared and refilled
-            // with only those rows after first/last marking; rows hidden by the filters are not
-            // written back.
+            // Tag_Event_List is the filtered list on screen, so only those rows are replaced by
+            // their first/last reads; rows hidden by the filters are written back as they were.
+            HashSet<int> shown_ids = new HashSet<int>(Tag_Event_List.ConvertAll(u => u.id));
+            List<tag_t> hidden_rows = Data_Base.GetAll_Tag_Events(Table_Name).FindAll(u => !shown_ids.Contains(u.id));
             Tag_Event_List = ipfsls.GetFSLS_FromList(Tag_Event_List);
             Data_Base.ClearTable(Table_Name);
+            Data_Base.InsertInto_Tags(Table_Name, hidden_rows);
             Data_Base.InsertInto_Tags(Table_Name, Tag_Event_List);
             UpdateReport();
             MainClass.Main_Form.Cursor = Cursors.Arrow;
