@@ -4,7 +4,7 @@
     /usr/bin/python3 update_server.py ADDRESS FOLDER
 
 Serves FOLDER over FTP (pyftpdlib) on ADDRESS port 21, to the users the programs name with their
-placeholder passwords, and to anonymous.
+placeholder passwords.
 """
 import sys
 from pyftpdlib.authorizers import DummyAuthorizer
@@ -24,6 +24,5 @@ address, folder = sys.argv[1], sys.argv[2]
 authorizer = DummyAuthorizer()
 for user, password in (('files', 'PASSWORD_PLACEHOLDER'), ('ftp_user', 'FTP_PASSWORD_PLACEHOLDER'), ('FTP_USERNAME', 'FTP_PASSWORD')):
     authorizer.add_user(user, password, folder, perm='elr')
-authorizer.add_anonymous(folder)
 Handler.authorizer = authorizer
 ThreadedFTPServer((address, 21), Handler).serve_forever()

@@ -111,6 +111,11 @@ namespace Tests
             Assert.Equal("Update", button);
             Assert.Contains("Dashboard 1.0.0.0 notes", notes);
 
+            // A version part of ten or more keeps its order: 0.11 is older than 1.0.
+            standIns.Serve("version.txt", "0.11.0.0");
+            Ui.Dialogs(() => Ui.Click(reader, "checkForUpdatesToolStripMenuItem"), read);
+            Assert.Equal("Program is up to date, web version:", status);
+
             form.RemoteVersion = "127.0.0.19/products/dashboard/dashboard_32bit/version.txt";
             Assert.Contains("MessageBox:Unable to connect to server. Check your internet connection!", Ui.Dialogs(() => Ui.Click(reader, "checkForUpdatesToolStripMenuItem"), read));
             Assert.Equal("Could not get a response from the server:", status);
@@ -128,6 +133,12 @@ namespace Tests
             Assert.True(Ui.WaitFor(() => status.Text.StartsWith("Download failed, Dashboard was not changed")), status.Text);
             Assert.Equal(before, File.ReadAllBytes(program));
             updater.Close();
+
+            // The updater's download with a login uses that login.
+            object ftp = Activator.CreateInstance(typeof(Dashboard_Update.MainForm).Assembly.GetType("Dashboard_Update.FTP"));
+            string copy = Path.GetTempFileName();
+            Assert.True((bool)Ui.Call(ftp, "Get_Binary_File", StandIns.Server_Address + "/products/dashboard/dashboard_32bit/version.txt", copy, new System.Net.NetworkCredential("files", "PASSWORD_PLACEHOLDER")));
+            Assert.Equal("1.0.0.0", File.ReadAllText(copy));
         }
 
         [Fact]
@@ -172,6 +183,20 @@ namespace Tests
             Assert.Equal("Patching done! Restarting!", Ui.MessageBoxText(30000));
             Assert.Equal("Delta v2.4.0.5", File.ReadLines(Path.Combine(standIns.ReaderRoot(StandIns.EliteIP), "etc", "sysconfig", "CHANGELOG")).First());
             form.Close();
+        }
+
+        [Fact]
+        public void DeltaCheckOffersAVersionWhosePartsReachTen()
+        {
+            ServeDelta("v2.4.1.0");
+            form = Ui.NewMainForm();
+            File.WriteAllText(form.LocalDeltaChangelog, "Delta v2.4.0.10\n");
+            Check_delta_updates_form delta = new Check_delta_updates_form();
+            string offered = null;
+            delta.UpdateAvailable += v => offered = v;
+            delta.Check_For_Updates();
+            Assert.Equal("v2.4.1.0", offered);
+            form.Dispose();
         }
 
         [Fact]

@@ -42,8 +42,8 @@ namespace Dashboard
             if ((localversion != webversion)&&(webversion!=string.Empty))
             {
 
-                int iweb_ver = GetIntVersion(webversion);
-                int ilocal_ver = GetIntVersion(localversion);
+                long iweb_ver = GetIntVersion(webversion);
+                long ilocal_ver = GetIntVersion(localversion);
 
                 if (iweb_ver > ilocal_ver)
                 {
@@ -139,8 +139,8 @@ namespace Dashboard
                 }
                 else
                 {
-                    int iweb_ver = GetIntVersion(webversion);
-                    int ilocal_ver = GetIntVersion(localversion);
+                    long iweb_ver = GetIntVersion(webversion);
+                    long ilocal_ver = GetIntVersion(localversion);
 
                     if (iweb_ver > ilocal_ver)
                     {
@@ -175,11 +175,12 @@ namespace Dashboard
             MainClass.Main_Form.Cursor = Cursors.Arrow;
         }
 
-        private int GetIntVersion(string version_str)
+        // Each version part has 16 bits of its own, so a part of 10 or more keeps its order.
+        private long GetIntVersion(string version_str)
         {
             string vstr = version_str.TrimStart('v');
             string[] strVals = vstr.Split('.');
-            int ver_out = 0;
+            long ver_out = 0;
 
             if (strVals.Length == 4)
             {
@@ -190,7 +191,7 @@ namespace Dashboard
                 int.TryParse(strVals[2], out v2);
                 int.TryParse(strVals[3], out v3);
 
-                ver_out = v0 * 1000 + v1 * 100 + v2 * 10 + v3;
+                ver_out = ((long)v0 << 48) + ((long)v1 << 32) + ((long)v2 << 16) + v3;
             }
 
             return ver_out;

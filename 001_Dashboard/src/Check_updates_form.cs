@@ -26,8 +26,8 @@ namespace Dashboard
             webversion = ftp.Get_Web_TextFile(MainClass.Main_Form.RemoteVersion, network_credentials);
             if (MainClass.Main_Form.Version != webversion && webversion != String.Empty)   //If version on the web is different from the local version
             {
-                int web_val = GetIntVersion(webversion);
-                int local_val = GetIntVersion(MainClass.Main_Form.Version);
+                long web_val = GetIntVersion(webversion);
+                long local_val = GetIntVersion(MainClass.Main_Form.Version);
                 if (web_val > local_val && UpdateAvailable != null)
                 {
                     UpdateAvailable(webversion);
@@ -63,8 +63,8 @@ namespace Dashboard
                 }
                 else    //There's a version on the web, check if it's older or newer than the local version
                 {
-                    int web_val = GetIntVersion(webversion);
-                    int local_val = GetIntVersion(MainClass.Main_Form.Version);
+                    long web_val = GetIntVersion(webversion);
+                    long local_val = GetIntVersion(MainClass.Main_Form.Version);
 
                     if (web_val > local_val)    //If local version is older
                     {
@@ -92,11 +92,12 @@ namespace Dashboard
             MainClass.Main_Form.Cursor = Cursors.Arrow;
         }
 
-        //This function spli the version string (X.Y.Z.U) and return an integer value for comparison
-        private int GetIntVersion(string version_str) {
+        //This function spli the version string (X.Y.Z.U) and return an integer value for comparison;
+        //each part has 16 bits of its own, as in an assembly version, so a part of 10 or more keeps its order
+        private long GetIntVersion(string version_str) {
 
             string[] version = version_str.Split('.');
-            int val = 0;
+            long val = 0;
 
             if (version.Length == 4)
             {
@@ -106,7 +107,7 @@ namespace Dashboard
                 Int32.TryParse(version[2], out build);
                 Int32.TryParse(version[3], out revision);
 
-                val = (major * 1000) + (minor * 100) + (build * 10) + revision;
+                val = ((long)major << 48) + ((long)minor << 32) + ((long)build << 16) + revision;
             }
 
             return val;

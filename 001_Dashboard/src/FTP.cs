@@ -41,6 +41,7 @@ namespace Dashboard
         public bool Get_File(string host_path, string local_filepath, NetworkCredential network_credential)
         {
             StreamReader streamReader = null;
+            StreamWriter streamWriter = null;
             FtpWebResponse ftpWebResponse = null;
             try
             {
@@ -53,7 +54,7 @@ namespace Dashboard
                 streamReader = new StreamReader(responseStream);
                 // Writer is created after the reply is open, so a failed login or missing remote
                 // file leaves no local file behind.
-                var streamWriter = new StreamWriter(local_filepath);
+                streamWriter = new StreamWriter(local_filepath);
                 streamWriter.Write(streamReader.ReadToEnd());
                 streamWriter.Close();
                 streamReader.Close();
@@ -63,6 +64,10 @@ namespace Dashboard
             {
                 // On failure, the streams opened so far are closed here before logging; false
                 // tells the caller the file was not fully written.
+                if (streamWriter != null)
+                {
+                    streamWriter.Close();
+                }
                 if (streamReader != null)
                 {
                     streamReader.Close();
@@ -100,16 +105,15 @@ namespace Dashboard
                 ftpWebRequest.Method = "RETR";
                 ftpWebRequest.Credentials = network_credential;
                 ftpWebRequest.Timeout = RequestTimeout;
-                var ftpWebResponse = (FtpWebResponse) ftpWebRequest.GetResponse();
-                var responseStream = ftpWebResponse.GetResponseStream();
-                var boilerPlateBinaryReader = new BinaryReader(responseStream);
-                var fileStream = new FileStream(local_filepath, FileMode.Create);
-                // The int cast limits this path to files under 2 GB; a larger size wraps the value
-                // and the read fails.
-                fileStream.Write(boilerPlateBinaryReader.ReadBytes((int) contentLength), 0, (int) contentLength);
-                fileStream.Close();
-                boilerPlateBinaryReader.Close();
-                ftpWebResponse.Close();
+                // The reply, its reader and the file are closed when a read or write fails too.
+                using (var ftpWebResponse = (FtpWebResponse) ftpWebRequest.GetResponse())
+                using (var boilerPlateBinaryReader = new BinaryReader(ftpWebResponse.GetResponseStream()))
+                using (var fileStream = new FileStream(local_filepath, FileMode.Create))
+                {
+                    // The int cast limits this path to files under 2 GB; a larger size wraps the value
+                    // and the read fails.
+                    fileStream.Write(boilerPlateBinaryReader.ReadBytes((int) contentLength), 0, (int) contentLength);
+                }
                 if (transferComplete != null)
                 {
                     transferComplete(true);
@@ -302,33 +306,31 @@ namespace Dashboard
                 ftpWebRequest.Method = "RETR";
                 ftpWebRequest.Credentials = network_credential;
                 ftpWebRequest.Timeout = RequestTimeout;
-                ftpWebResponse = (FtpWebResponse) ftpWebRequest.GetResponse();
-                var responseStream = ftpWebResponse.GetResponseStream();
-                var boilerPlateBinaryReader = new BinaryReader(responseStream);
-                var fileStream = new FileStream(local_filepath, FileMode.Create);
-                long num = 0L;
-                // Chunk size; the last chunk is cut down to the bytes still left so the file is
-                // not padded.
-                var num2 = 1024;
-                while (num < contentLength)
+                // The reply, its reader and the file are closed when a read or write fails too.
+                using (ftpWebResponse = (FtpWebResponse) ftpWebRequest.GetResponse())
+                using (var boilerPlateBinaryReader = new BinaryReader(ftpWebResponse.GetResponseStream()))
+                using (var fileStream = new FileStream(local_filepath, FileMode.Create))
                 {
-                    if (contentLength - num < num2)
+                    long num = 0L;
+                    // Chunk size; the last chunk is cut down to the bytes still left so the file is
+                    // not padded.
+                    var num2 = 1024;
+                    while (num < contentLength)
                     {
-                        num2 = (int) (contentLength - num);
-                    }
-                    fileStream.Write(boilerPlateBinaryReader.ReadBytes(num2), 0, num2);
-                    // Counts a full 1024 even for the last short chunk, so the final progress
-                    // value can exceed contentLength. Example: for 2500 bytes it reports 1024,
-                    // 2048, 3072.
-                    num += 1024L;
-                    if (binaryReadStep != null)
-                    {
-                        binaryReadStep(num);
+                        if (contentLength - num < num2)
+                        {
+                            num2 = (int) (contentLength - num);
+                        }
+                        fileStream.Write(boilerPlateBinaryReader.ReadBytes(num2), 0, num2);
+                        // Counts the bytes of this chunk, so the final progress value is
+                        // contentLength. Example: for 2500 bytes it reports 1024, 2048, 2500.
+                        num += num2;
+                        if (binaryReadStep != null)
+                        {
+                            binaryReadStep(num);
+                        }
                     }
                 }
-                fileStream.Close();
-                boilerPlateBinaryReader.Close();
-                ftpWebResponse.Close();
                 if (transferComplete != null)
                 {
                     transferComplete(true);
@@ -381,28 +383,27 @@ namespace Dashboard
                         ftpWebRequest.Method = "RETR";
                         ftpWebRequest.Credentials = network_credential;
                         ftpWebRequest.Timeout = RequestTimeout;
-                        ftpWebResponse = (FtpWebResponse) ftpWebRequest.GetResponse();
-                        var responseStream = ftpWebResponse.GetResponseStream();
-                        var boilerPlateBinaryReader = new BinaryReader(responseStream);
-                        var fileStream = new FileStream(current.LocalFile, FileMode.Create);
-                        long num = 0L;
-                        var num2 = 1024;
-                        while (num < contentLength)
+                        // The reply, its reader and the file are closed when a read or write fails too.
+                        using (ftpWebResponse = (FtpWebResponse) ftpWebRequest.GetResponse())
+                        using (var boilerPlateBinaryReader = new BinaryReader(ftpWebResponse.GetResponseStream()))
+                        using (var fileStream = new FileStream(current.LocalFile, FileMode.Create))
                         {
-                            if (contentLength - num < num2)
+                            long num = 0L;
+                            var num2 = 1024;
+                            while (num < contentLength)
                             {
-                                num2 = (int) (contentLength - num);
-                            }
-                            fileStream.Write(boilerPlateBinaryReader.ReadBytes(num2), 0, num2);
-                            num += 1024L;
-                            if (binaryReadStep != null)
-                            {
-                                binaryReadStep(num);
+                                if (contentLength - num < num2)
+                                {
+                                    num2 = (int) (contentLength - num);
+                                }
+                                fileStream.Write(boilerPlateBinaryReader.ReadBytes(num2), 0, num2);
+                                num += num2;
+                                if (binaryReadStep != null)
+                                {
+                                    binaryReadStep(num);
+                                }
                             }
                         }
-                        fileStream.Close();
-                        boilerPlateBinaryReader.Close();
-                        ftpWebResponse.Close();
                     }
                     catch (Exception ex)
                     {
@@ -442,19 +443,19 @@ namespace Dashboard
                 ftpWebRequest.Method = "RETR";
                 ftpWebRequest.Credentials = network_credential;
                 ftpWebRequest.Timeout = RequestTimeout;
-                var ftpWebResponse = (FtpWebResponse) ftpWebRequest.GetResponse();
-                var responseStream = ftpWebResponse.GetResponseStream();
-                var streamReader = new StreamReader(responseStream);
-                while (!streamReader.EndOfStream)
+                // The reply and its reader are closed when a read fails too.
+                using (var ftpWebResponse = (FtpWebResponse) ftpWebRequest.GetResponse())
+                using (var streamReader = new StreamReader(ftpWebResponse.GetResponseStream()))
                 {
-                    result += streamReader.ReadLine();
-                    if (!streamReader.EndOfStream)
+                    while (!streamReader.EndOfStream)
                     {
-                        result += "\n";
+                        result += streamReader.ReadLine();
+                        if (!streamReader.EndOfStream)
+                        {
+                            result += "\n";
+                        }
                     }
                 }
-                streamReader.Close();
-                ftpWebResponse.Close();
             }
             catch (WebException)
             {
@@ -483,19 +484,19 @@ namespace Dashboard
                 ftpWebRequest.Method = "RETR";
                 ftpWebRequest.Credentials = new NetworkCredential("anonymous", "anonymous@test.com");
                 ftpWebRequest.Timeout = RequestTimeout;
-                var ftpWebResponse = (FtpWebResponse) ftpWebRequest.GetResponse();
-                var responseStream = ftpWebResponse.GetResponseStream();
-                var streamReader = new StreamReader(responseStream);
-                while (!streamReader.EndOfStream)
+                // The reply and its reader are closed when a read or a short line fails too.
+                using (var ftpWebResponse = (FtpWebResponse) ftpWebRequest.GetResponse())
+                using (var streamReader = new StreamReader(ftpWebResponse.GetResponseStream()))
                 {
-                    var text = streamReader.ReadLine();
-                    if (text.Contains("Starting serial ports"))
+                    while (!streamReader.EndOfStream)
                     {
-                        dateTime = GetStartupTime(text);
+                        var text = streamReader.ReadLine();
+                        if (text.Contains("Starting serial ports"))
+                        {
+                            dateTime = GetStartupTime(text);
+                        }
                     }
                 }
-                streamReader.Close();
-                ftpWebResponse.Close();
                 return dateTime;
             }
             catch (Exception ex)
@@ -522,7 +523,7 @@ namespace Dashboard
         }
 
         /// <summary>
-        /// Text upload with anonymous login: the file is re-encoded as UTF-8 before sending.
+        /// Upload with anonymous login: the file's bytes are sent as they are.
         /// Exceptions are not caught here and go to the caller.
         /// </summary>
         public void Send_File(string host, string filepath)
@@ -531,23 +532,23 @@ namespace Dashboard
             var ftpWebRequest = (FtpWebRequest) WebRequest.Create(text);
             ftpWebRequest.Method = "STOR";
             ftpWebRequest.Credentials = new NetworkCredential("anonymous", "anonymous@test.com");
-            var streamReader = new StreamReader(filepath);
-            var bytes = Encoding.UTF8.GetBytes(streamReader.ReadToEnd());
-            streamReader.Close();
+            var bytes = File.ReadAllBytes(filepath);
             // Set before the request stream is opened, because FtpWebRequest sends the length when
             // the upload starts.
             ftpWebRequest.ContentLength = bytes.Length;
             ftpWebRequest.Proxy = null;
-            var requestStream = ftpWebRequest.GetRequestStream();
-            requestStream.Write(bytes, 0, bytes.Length);
-            requestStream.Close();
+            // The request stream is closed when the write fails too.
+            using (var requestStream = ftpWebRequest.GetRequestStream())
+            {
+                requestStream.Write(bytes, 0, bytes.Length);
+            }
             var ftpWebResponse = (FtpWebResponse) ftpWebRequest.GetResponse();
             ftpWebResponse.Close();
         }
 
         /// <summary>
         /// Binary upload of local_filepath to host_path, with GotFileLength, BinaryWriteStep per
-        /// chunk and TransferComplete; unlike the download, progress adds the real chunk size, so
+        /// chunk and TransferComplete; as in the download, progress adds the real chunk size, so
         /// the last value equals the file length.
         /// </summary>
         public void Send_Binary_File()
@@ -571,24 +572,26 @@ namespace Dashboard
                 {
                     gotFileLength(length, "Sending file: " + local_filepath.Split('\\')[local_filepath.Split('\\').Length - 1]);
                 }
-                var requestStream = ftpWebRequest.GetRequestStream();
-                long num = 0L;
-                int num2 = 1024;
-                while (num < length)
+                // The request stream is closed when a read or write fails too.
+                using (var requestStream = ftpWebRequest.GetRequestStream())
                 {
-                    if (length - num < num2)
+                    long num = 0L;
+                    int num2 = 1024;
+                    while (num < length)
                     {
-                        num2 = (int) (length - num);
-                    }
-                    var array = binaryReader.ReadBytes(num2);
-                    requestStream.Write(array, 0, array.Length);
-                    num += num2;
-                    if (binaryWriteStep != null)
-                    {
-                        binaryWriteStep(num);
+                        if (length - num < num2)
+                        {
+                            num2 = (int) (length - num);
+                        }
+                        var array = binaryReader.ReadBytes(num2);
+                        requestStream.Write(array, 0, array.Length);
+                        num += num2;
+                        if (binaryWriteStep != null)
+                        {
+                            binaryWriteStep(num);
+                        }
                     }
                 }
-                requestStream.Close();
                 binaryReader.Close();
                 if (transferComplete != null)
                 {

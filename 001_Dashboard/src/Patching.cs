@@ -15,15 +15,16 @@ namespace Dashboard
     {
         public static string GetMd5sum(string file_name)
         {
-            MD5 md5 = System.Security.Cryptography.MD5.Create();
-            Stream stream = new StreamReader(file_name).BaseStream;
-
-            byte[] calcChecksum = md5.ComputeHash(stream);
-            StringBuilder sb = new StringBuilder();
-            for (int i = 0; i < calcChecksum.Length; i++)
-                sb.Append(calcChecksum[i].ToString("x2"));
-            stream.Close();
-            return sb.ToString();
+            // The hash and the file are released when reading fails too.
+            using (MD5 md5 = System.Security.Cryptography.MD5.Create())
+            using (Stream stream = new StreamReader(file_name).BaseStream)
+            {
+                byte[] calcChecksum = md5.ComputeHash(stream);
+                StringBuilder sb = new StringBuilder();
+                for (int i = 0; i < calcChecksum.Length; i++)
+                    sb.Append(calcChecksum[i].ToString("x2"));
+                return sb.ToString();
+            }
         }
 
         public static bool VerifyMd5sum(string file_name, string md5_file)
@@ -33,7 +34,8 @@ namespace Dashboard
                 StreamReader reader = new StreamReader(md5_file);
                 string md5sum_file = reader.ReadLine();
                 reader.Close();
-                string MD5ReadFromFile = md5sum_file.Split(' ')[0];
+                // An empty checksum file matches no file.
+                string MD5ReadFromFile = (md5sum_file ?? string.Empty).Split(' ')[0];
                 string MD5Calculated = Md5sum.GetMd5sum(file_name);
                 if (MD5ReadFromFile == MD5Calculated)
                 {
@@ -125,7 +127,9 @@ namespace Dashboard
 
         void ConnectTimer_Elapsed(object sender, ElapsedEventArgs e)
         {
-            ssh_process.StandardInput.WriteLine("y");
+            // No password prompt yet: pscp may be waiting on an unknown or changed host key, which
+            // is accepted only when the user says so; else Return cancels the connection.
+            ssh_process.StandardInput.WriteLine(PlinkSSH.AcceptHostKey(PlinkSSH.NoPasswordPrompt) ? "y" : "");
         }
 
         public class StateObject
@@ -171,14 +175,17 @@ namespace Dashboard
                 //Plink
                 if (data.Contains("Store key in cache? (y/n)"))
                 {
-                    ssh_process.StandardInput.WriteLine("n");
+                    // Connects once without storing the key, only when the user accepts it.
+                    ConnectTimer.Stop();
+                    ssh_process.StandardInput.WriteLine(PlinkSSH.AcceptHostKey(data) ? "n" : "");
                     status = "Store key in cache?";
                     return;
                 }
 
                 if (data.Contains("Are you sure you want to continue connecting (yes/no)?"))
                 {
-                    ssh_process.StandardInput.WriteLine("yes");
+                    ConnectTimer.Stop();
+                    ssh_process.StandardInput.WriteLine(PlinkSSH.AcceptHostKey(data) ? "yes" : "no");
                     status = "Are you sure you want to continue connecting";
                     return;
                 }
@@ -296,7 +303,19 @@ namespace Dashboard
 
         void ConnectTimer_Elapsed(object sender, ElapsedEventArgs e)
         {
-            ssh_process.StandardInput.WriteLine("y");
+            // No password prompt yet: plink may be waiting on an unknown or changed host key, which
+            // is accepted only when the user says so; else Return cancels the connection.
+            ssh_process.StandardInput.WriteLine(AcceptHostKey(NoPasswordPrompt) ? "y" : "");
+        }
+
+        internal const string NoPasswordPrompt = "The reader did not ask for a password within 10 seconds: its host key may be unknown or changed. Accept the reader's host key?";
+
+        /// <summary>
+        /// An unknown or changed host key is accepted only when the user says so.
+        /// </summary>
+        internal static bool AcceptHostKey(string prompt)
+        {
+            return MessageBox.Show(prompt, "Reader host key", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes;
         }
 
         public class StateObject
@@ -342,13 +361,15 @@ namespace Dashboard
                 //Plink
                 if (data.Contains("Store key in cache? (y/n)"))
                 {
-                    ssh_process.StandardInput.Write("y");
+                    ConnectTimer.Stop();
+                    ssh_process.StandardInput.WriteLine(AcceptHostKey(data) ? "y" : "");
                     status = "Store key in cache?";
                 }
 
                 if (data.Contains("Are you sure you want to continue connecting (yes/no)?"))
                 {
-                    ssh_process.StandardInput.WriteLine("yes");
+                    ConnectTimer.Stop();
+                    ssh_process.StandardInput.WriteLine(AcceptHostKey(data) ? "yes" : "no");
                     status = "Are you sure you want to continue connecting";
                     return;
                 }
@@ -363,6 +384,7 @@ namespace Dashboard
 
                 if (data.Contains("Last login:"))
                 {
+                    ConnectTimer.Stop();
                     PasswordTimer.Stop();
                     if (!command_written)
                     {

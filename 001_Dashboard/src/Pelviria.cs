@@ -138,11 +138,11 @@ namespace Dashboard
             int.TryParse(dateStr.Substring(16, 2), out h);
             int.TryParse(dateStr.Substring(18, 2), out min);
             int.TryParse(dateStr.Substring(20, 2), out s);
-            // Hex hundredths of a second turned into milliseconds. Example: "32" is 50, giving 500
-            // ms.
-            ms = Convert.ToInt16(dateStr.Substring(22, 2), 16) * 10;
             try
             {
+                // Hex hundredths of a second turned into milliseconds. Example: "32" is 50, giving
+                // 500 ms; a pair that is not hex throws and the current time is returned.
+                ms = Convert.ToInt16(dateStr.Substring(22, 2), 16) * 10;
                 // Any field that is not a number stays 0, so month or day 0 makes the constructor
                 // throw and the current time is returned.
                 return new DateTime(y, m, d, h, min, s, ms);

@@ -12,10 +12,12 @@ namespace Dashboard
     {
         public static void SerializeObject(string filename, object userToSerialize)
         {
-            Stream stream = File.Open(filename, FileMode.Create);
-            BinaryFormatter bFormatter = new BinaryFormatter();
-            bFormatter.Serialize(stream, userToSerialize);
-            stream.Close();
+            // The file is closed when writing fails too, so a later save or load can open it.
+            using (Stream stream = File.Open(filename, FileMode.Create))
+            {
+                BinaryFormatter bFormatter = new BinaryFormatter();
+                bFormatter.Serialize(stream, userToSerialize);
+            }
         }
 
         /// <summary>

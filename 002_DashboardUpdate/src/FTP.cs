@@ -22,14 +22,13 @@ namespace Dashboard_Update
                 ftp_request.Credentials = network_credential;
                 ftp_request.Timeout = 2000;
 
-                FtpWebResponse ftp_response = (FtpWebResponse)ftp_request.GetResponse();
-                Stream response_stream = ftp_response.GetResponseStream();
-                StreamReader reader = new StreamReader(response_stream);
-                StreamWriter writer = new StreamWriter(local_filepath);
-                writer.Write(reader.ReadToEnd());
-                writer.Close();
-                reader.Close();
-                ftp_response.Close();
+                // The reply, its reader and the file are closed when a read or write fails too.
+                using (FtpWebResponse ftp_response = (FtpWebResponse)ftp_request.GetResponse())
+                using (StreamReader reader = new StreamReader(ftp_response.GetResponseStream()))
+                using (StreamWriter writer = new StreamWriter(local_filepath))
+                {
+                    writer.Write(reader.ReadToEnd());
+                }
             }
             catch (Exception)
             {
@@ -69,24 +68,23 @@ namespace Dashboard_Update
                 ftp_request.Method = WebRequestMethods.Ftp.DownloadFile;
                 ftp_request.Credentials = this.network_credential;
                 ftp_request.Timeout = RequestTimeout;
-                FtpWebResponse ftp_response = (FtpWebResponse)ftp_request.GetResponse();
-                Stream response_stream = ftp_response.GetResponseStream();
-                BinaryReader reader = new BinaryReader(response_stream);
-                FileStream writer = new FileStream(local_filepath, FileMode.Create);
-                long transferred = 0;
-                int read = 1024;
-                while (transferred < file_size)
+                // The reply, its reader and the file are closed when a read or write fails too.
+                using (FtpWebResponse ftp_response = (FtpWebResponse)ftp_request.GetResponse())
+                using (BinaryReader reader = new BinaryReader(ftp_response.GetResponseStream()))
+                using (FileStream writer = new FileStream(local_filepath, FileMode.Create))
                 {
-                    if ((file_size - transferred) < 1024)
-                        read = (int)(file_size - transferred);
-                    writer.Write(reader.ReadBytes(read), 0, read);
-                    transferred += 1024;
-                    if (BinaryReadStep != null)
-                        BinaryReadStep(transferred);
+                    long transferred = 0;
+                    int read = 1024;
+                    while (transferred < file_size)
+                    {
+                        if ((file_size - transferred) < 1024)
+                            read = (int)(file_size - transferred);
+                        writer.Write(reader.ReadBytes(read), 0, read);
+                        transferred += read;
+                        if (BinaryReadStep != null)
+                            BinaryReadStep(transferred);
+                    }
                 }
-                writer.Close();
-                reader.Close();
-                ftp_response.Close();
                 if (TransferComplete != null)
                     TransferComplete(true);
             }
@@ -114,16 +112,15 @@ namespace Dashboard_Update
 
                 ftp_request = (FtpWebRequest)WebRequest.Create("ftp://" + host_path);
                 ftp_request.Method = WebRequestMethods.Ftp.DownloadFile;
-                ftp_request.Credentials = new NetworkCredential("anonymous", "anonymous@test.com");
+                ftp_request.Credentials = network_credential;
                 ftp_request.Timeout = 2000;
-                FtpWebResponse ftp_response = (FtpWebResponse)ftp_request.GetResponse();
-                Stream response_stream = ftp_response.GetResponseStream();
-                BinaryReader reader = new BinaryReader(response_stream);
-                FileStream writer = new FileStream(local_filepath, FileMode.Create);
-                writer.Write(reader.ReadBytes((int)file_size), 0, (int)file_size);
-                writer.Close();
-                reader.Close();
-                ftp_response.Close();
+                // The reply, its reader and the file are closed when a read or write fails too.
+                using (FtpWebResponse ftp_response = (FtpWebResponse)ftp_request.GetResponse())
+                using (BinaryReader reader = new BinaryReader(ftp_response.GetResponseStream()))
+                using (FileStream writer = new FileStream(local_filepath, FileMode.Create))
+                {
+                    writer.Write(reader.ReadBytes((int)file_size), 0, (int)file_size);
+                }
             }
             catch (Exception)
             {
@@ -204,14 +201,15 @@ namespace Dashboard_Update
             FtpWebRequest request = (FtpWebRequest)WebRequest.Create(ftp_path);
             request.Method = WebRequestMethods.Ftp.UploadFile;
             request.Credentials = new NetworkCredential("anonymous", "anonymous@test.com");
-            StreamReader reader = new StreamReader(filepath);
-            byte[] file_contents = Encoding.UTF8.GetBytes(reader.ReadToEnd());
-            reader.Close();
+            // The file's bytes are sent as they are.
+            byte[] file_contents = File.ReadAllBytes(filepath);
             request.ContentLength = file_contents.Length;
             request.Proxy = null;
-            Stream request_stream = request.GetRequestStream();
-            request_stream.Write(file_contents, 0, file_contents.Length);
-            request_stream.Close();
+            // The request stream is closed when the upload fails too.
+            using (Stream request_stream = request.GetRequestStream())
+            {
+                request_stream.Write(file_contents, 0, file_contents.Length);
+            }
             FtpWebResponse response = (FtpWebResponse)request.GetResponse();
             response.Close();
         }
