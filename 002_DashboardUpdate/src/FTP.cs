@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using System.Net;
-using System.Text;
 
 namespace Dashboard_Update
 {

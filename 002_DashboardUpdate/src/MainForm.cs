@@ -14,7 +14,6 @@ namespace Dashboard_Update
     public partial class MainForm : Form
     {
         private string program_file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Dashboard.exe");
-        private long file_size;
         private FTP ftp = new FTP();
 
         public MainForm()
@@ -36,13 +35,12 @@ namespace Dashboard_Update
 
         private void ftp_GotFileLength(long size)
         {
-            file_size = size;
             InvokeFunctions.SetProgressBarMax(PB_Download, (int)size);
         }
 
         private void ftp_BinaryReadStep(long bytes_read)
         {
-            InvokeFunctions.SetProgressBarValue(PB_Download, (int)Math.Min(bytes_read, file_size));
+            InvokeFunctions.SetProgressBarValue(PB_Download, (int)bytes_read);
         }
 
         private void ftp_ErrorReceived(string message)
