@@ -1409,7 +1409,8 @@ namespace Dashboard
             try
             {
                 this.StartupDate = this.FtpClass.Get_Elite_Startup_Time(this.ReaderIP);
-                this.GotStarupDate = true;
+                // A start line that does not parse gives DateTime.MinValue: no up time then.
+                this.GotStarupDate = this.StartupDate != DateTime.MinValue;
             }
             catch (Exception exception)
             {
