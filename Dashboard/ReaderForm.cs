@@ -217,7 +217,7 @@ namespace Dashboard
             {
                 InvokeFunctions.SetLogProgressBarMax(this.logProgressBar, 90);
                 InvokeFunctions.SetLogProgressBarColor(this.logProgressBar, System.Drawing.Color.Red);
-                InvokeFunctions.SetLogProgressBarValue(this.logProgressBar, Convert.ToInt16(message.Substring(10, 2), 0x10));
+                InvokeFunctions.SetLogProgressBarValue(this.logProgressBar, Convert.ToInt16(message.Substring(10, 2), 16));
                 InvokeFunctions.SetLogProgressBarText(this.logProgressBar, "Deleting records");
             }
             if (((message.Substring(4, 4) == "0c4b") && !recordStatus.PlayingBack) && erasingLogData)
@@ -278,30 +278,30 @@ namespace Dashboard
                 else
                 {
                     InvokeFunctions.SetLogProgressBarMax(this.logProgressBar, 100);
-                    int num = (int)(((double)recordStatus.RecordsRecorded / (double)recordStatus.TotalNumRecords) * 100.0);
-                    string str = ((recordStatus.RecordsRecorded / 0x7d0)).ToString() + "K/" + ((recordStatus.TotalNumRecords / 0x7d0)).ToString() + "K FS/LS";
+                    int percent = (int)(((double)recordStatus.RecordsRecorded / recordStatus.TotalNumRecords) * 100.0);
+                    string str = ((recordStatus.RecordsRecorded / 2000)).ToString() + "K/" + ((recordStatus.TotalNumRecords / 2000)).ToString() + "K FS/LS";
                     if (this.messageMode != null)
                     {
                         if (this.messageMode.mode == MesgModes.fsls)
                         {
-                            str = (recordStatus.RecordsRecorded / 0x7d0).ToString() + "K/" + (recordStatus.TotalNumRecords / 0x7d0).ToString() + "K FS/LS";
+                            str = (recordStatus.RecordsRecorded / 2000).ToString() + "K/" + (recordStatus.TotalNumRecords / 2000).ToString() + "K FS/LS";
                         }
                         else if (this.messageMode.mode == MesgModes.event1)
                         {
-                            str = ((recordStatus.RecordsRecorded / 0x3e8)).ToString() + "K/" + (recordStatus.TotalNumRecords / 0x3e8).ToString() + "K FS";
+                            str = ((recordStatus.RecordsRecorded / 1000)).ToString() + "K/" + (recordStatus.TotalNumRecords / 1000).ToString() + "K FS";
                         }
                         else
                         {
-                            str = ((recordStatus.RecordsRecorded / 0x3e8)).ToString() + "K/" + ((recordStatus.TotalNumRecords / 0x3e8)).ToString() + "K";
+                            str = ((recordStatus.RecordsRecorded / 1000)).ToString() + "K/" + ((recordStatus.TotalNumRecords / 1000)).ToString() + "K";
                         }
                     }
                     InvokeFunctions.SetLogProgressBarText(this.logProgressBar, str);
-                    InvokeFunctions.SetLogProgressBarValue(this.logProgressBar, num);
-                    if (num < 0x43)
+                    InvokeFunctions.SetLogProgressBarValue(this.logProgressBar, percent);
+                    if (percent < 67)
                     {
                         InvokeFunctions.SetLogProgressBarColor(this.logProgressBar, System.Drawing.Color.LightGreen);
                     }
-                    else if (num < 100)
+                    else if (percent < 100)
                     {
                         InvokeFunctions.SetLogProgressBarColor(this.logProgressBar, System.Drawing.Color.Goldenrod);
                     }
@@ -332,12 +332,12 @@ namespace Dashboard
                 {
                     InvokeFunctions.SetLogProgressBarMax(this.logProgressBar, 100);
                     InvokeFunctions.SetLogProgressBarText(this.logProgressBar, this.eliteInfo.UsedSpace.ToString() + "M/" + this.eliteInfo.AvailableSpace.ToString() + "M");
-                    double num2 = (this.eliteInfo.UsedSpace / (this.eliteInfo.AvailableSpace + this.eliteInfo.UsedSpace)) * 100.0;
-                    if ((num2 > 0.0) && (num2 < 10.0))
+                    double usedPercent = (this.eliteInfo.UsedSpace / (this.eliteInfo.AvailableSpace + this.eliteInfo.UsedSpace)) * 100.0;
+                    if ((usedPercent > 0.0) && (usedPercent < 10.0))
                     {
-                        num2 = 10.0;
+                        usedPercent = 10.0;
                     }
-                    InvokeFunctions.SetLogProgressBarValue(this.logProgressBar, (int)num2);
+                    InvokeFunctions.SetLogProgressBarValue(this.logProgressBar, (int)usedPercent);
                     InvokeFunctions.SetLogProgressBarColor(this.logProgressBar, System.Drawing.Color.LightGreen);
                 }
             }
@@ -495,11 +495,11 @@ namespace Dashboard
             DateTime now = DateTime.Now;
             InvokeFunctions.SetTextboxText(this.TB_computer_time, now.ToString());
             this.UpdateTimeTimer.Stop();
-            this.UpdateTimeTimer.Interval = 0x3e8 - now.Millisecond;
+            this.UpdateTimeTimer.Interval = 1000 - now.Millisecond;
             this.UpdateTimeTimer.Start();
             if (this.GotStarupDate & this.Connected)
             {
-                TimeSpan span = (TimeSpan)(DateTime.Now - this.StartupDate);
+                TimeSpan span = DateTime.Now - this.StartupDate;
                 InvokeFunctions.SetLabelText(this.LBL_up_time, (((int)span.TotalHours).ToString("D2") + ":" + span.Minutes.ToString("D2") + ":" + span.Seconds.ToString("D2")));
             }
             // The receive thread adds to these lists at the same time, so both hold this lock.
@@ -741,8 +741,8 @@ namespace Dashboard
                 }
                 else
                 {
-                    TabPage page2 = (TabPage)base.Parent;
-                    InvokeFunctions.SetTabPageImageIndex(page2, 1);
+                    TabPage parent = (TabPage)base.Parent;
+                    InvokeFunctions.SetTabPageImageIndex(parent, 1);
                 }
             }
         }
@@ -771,8 +771,8 @@ namespace Dashboard
                 }
                 else
                 {
-                    TabPage page2 = (TabPage)base.Parent;
-                    InvokeFunctions.SetTabPageImageIndex(page2, 1);
+                    TabPage parent = (TabPage)base.Parent;
+                    InvokeFunctions.SetTabPageImageIndex(parent, 1);
                 }
             }
         }
@@ -890,7 +890,7 @@ namespace Dashboard
                             }
                             else
                             {
-                                if (((message.Length > 0x16) && (message.Substring(0, 2) == "ab")) && (message.Substring(4, 4) == "0902"))
+                                if (((message.Length > 22) && (message.Substring(0, 2) == "ab")) && (message.Substring(4, 4) == "0902"))
                                 {
                                     this.SetReaderDate(message);
                                     if (this.ReaderType != ReaderTypes.Lite)
@@ -900,7 +900,7 @@ namespace Dashboard
                                 }
                                 if (((message.Length > 20) && (message.Substring(0, 2) == "ab")) && (message.Substring(6, 2) == "0a"))
                                 {
-                                    this.ReaderID = Convert.ToInt16(message.Substring(10, 2), 0x10);
+                                    this.ReaderID = Convert.ToInt16(message.Substring(10, 2), 16);
                                 }
                                 if (((message.Length >= 10) && (message.Substring(0, 2) == "ab")) && (message.Substring(4, 6) == "000121"))
                                 {
@@ -986,7 +986,7 @@ namespace Dashboard
                     this.Connected = true;
                 }
                 message = message.Trim(new char[] { '\n', '\r' });
-                if ((message.Length > 0x16) && (((message.Substring(0, 2) == "ab") || (message.Substring(0, 2) == "aa")) & (message.Substring(4, 4) == "0902")))
+                if ((message.Length > 22) && (((message.Substring(0, 2) == "ab") || (message.Substring(0, 2) == "aa")) & (message.Substring(4, 4) == "0902")))
                 {
                     this.SetReaderDate(message);
                 }
@@ -1017,43 +1017,43 @@ namespace Dashboard
                 if (message.Contains("Used:"))
                 {
                     int index = message.IndexOf("Used:") + 5;
-                    int num2 = message.IndexOf('M');
-                    if (((index > 0) & (num2 > 0)) & (index < num2))
+                    int unitIndex = message.IndexOf('M');
+                    if (((index > 0) & (unitIndex > 0)) & (index < unitIndex))
                     {
-                        double num3;
-                        double.TryParse(message.Substring(index, num2 - index), out num3);
-                        this.eliteInfo.UsedSpace = num3;
+                        double usedMb;
+                        double.TryParse(message.Substring(index, unitIndex - index), out usedMb);
+                        this.eliteInfo.UsedSpace = usedMb;
                     }
                     else
                     {
-                        num2 = message.IndexOf('G');
-                        if ((index > 0) & (num2 > 0))
+                        unitIndex = message.IndexOf('G');
+                        if ((index > 0) & (unitIndex > 0))
                         {
-                            double num4;
-                            double.TryParse(message.Substring(index, num2 - index), out num4);
-                            this.eliteInfo.UsedSpace = num4 * 1000.0;
+                            double usedGb;
+                            double.TryParse(message.Substring(index, unitIndex - index), out usedGb);
+                            this.eliteInfo.UsedSpace = usedGb * 1000.0;
                         }
                     }
                 }
                 if (message.Contains("Available:"))
                 {
-                    int num5 = message.IndexOf("Available:") + 10;
-                    string str = message.Substring(num5, message.Length - num5);
-                    int num6 = str.IndexOf('M');
-                    if ((num5 > 0) & (num6 > 0))
+                    int availableIndex = message.IndexOf("Available:") + 10;
+                    string str = message.Substring(availableIndex, message.Length - availableIndex);
+                    int unitIndex = str.IndexOf('M');
+                    if ((availableIndex > 0) & (unitIndex > 0))
                     {
-                        double num7;
-                        double.TryParse(str.Substring(0, num6), out num7);
-                        this.eliteInfo.AvailableSpace = num7;
+                        double availableMb;
+                        double.TryParse(str.Substring(0, unitIndex), out availableMb);
+                        this.eliteInfo.AvailableSpace = availableMb;
                     }
                     else
                     {
-                        num6 = str.IndexOf('G');
-                        if ((num5 > 0) & (num6 > 0))
+                        unitIndex = str.IndexOf('G');
+                        if ((availableIndex > 0) & (unitIndex > 0))
                         {
-                            double num8;
-                            double.TryParse(str.Substring(0, num6), out num8);
-                            this.eliteInfo.AvailableSpace = num8 * 1000.0;
+                            double availableGb;
+                            double.TryParse(str.Substring(0, unitIndex), out availableGb);
+                            this.eliteInfo.AvailableSpace = availableGb * 1000.0;
                         }
                     }
                     this.setLoggingStatus();
@@ -1067,8 +1067,8 @@ namespace Dashboard
 
         private void CheckEliteVersionString(string message)
         {
-            string[] strArray = message.Split(new char[] { ':' });
-            if (strArray.Length > 0)
+            string[] fields = message.Split(new char[] { ':' });
+            if (fields.Length > 0)
             {
                 if (message.Contains("Getting versions:"))
                 {
@@ -1078,7 +1078,7 @@ namespace Dashboard
                 {
                     if (message.Contains("Delta v"))
                     {
-                        foreach (string str in strArray)
+                        foreach (string str in fields)
                         {
                             if (str.Contains("Delta v"))
                             {
@@ -1089,7 +1089,7 @@ namespace Dashboard
                     }
                     if (message.Contains("Kernel version:"))
                     {
-                        this.Elite_Versions.Kernel_Version = strArray[1].TrimStart(new char[] { ' ' });
+                        this.Elite_Versions.Kernel_Version = fields[1].TrimStart(new char[] { ' ' });
                     }
                     if (message.Contains("deltad,"))
                     {
@@ -1097,11 +1097,11 @@ namespace Dashboard
                     }
                     if (message.Contains("Dec 1 version:"))
                     {
-                        this.Elite_Versions.Dec1_Version = strArray[1].TrimStart(new char[] { ' ' });
+                        this.Elite_Versions.Dec1_Version = fields[1].TrimStart(new char[] { ' ' });
                     }
                     if (message.Contains("Dec 2 version:"))
                     {
-                        this.Elite_Versions.Dec2_Version = strArray[1].TrimStart(new char[] { ' ' });
+                        this.Elite_Versions.Dec2_Version = fields[1].TrimStart(new char[] { ' ' });
                     }
                 }
             }
@@ -1109,137 +1109,137 @@ namespace Dashboard
 
         private void CheckEliteInfo(string message)
         {
-            string[] strArray = message.Split(new char[] { ':' });
-            if (strArray.Length > 1)
+            string[] fields = message.Split(new char[] { ':' });
+            if (fields.Length > 1)
             {
                 if (message.Contains("Hostname: "))
                 {
-                    this.eliteInfo.HostName = strArray[1].TrimStart(new char[] { ' ' });
+                    this.eliteInfo.HostName = fields[1].TrimStart(new char[] { ' ' });
                 }
                 else if (message.Contains("MAC: "))
                 {
-                    if (strArray.Length == 7)
+                    if (fields.Length == 7)
                     {
-                        this.eliteInfo.Mac = string.Concat(new object[] { strArray[1].TrimStart(new char[] { ' ' }), ":", strArray[2], ":", strArray[3], ":", strArray[4], ":", strArray[5], ":", strArray[6] });
+                        this.eliteInfo.Mac = string.Concat(new object[] { fields[1].TrimStart(new char[] { ' ' }), ":", fields[2], ":", fields[3], ":", fields[4], ":", fields[5], ":", fields[6] });
                     }
                 }
                 else if (message.Contains("IP: "))
                 {
-                    this.eliteInfo.IP = strArray[1].TrimStart(new char[] { ' ' });
+                    this.eliteInfo.IP = fields[1].TrimStart(new char[] { ' ' });
                 }
                 else if (message.Contains("SUBNET MASK: "))
                 {
-                    this.eliteInfo.SubnetMask = strArray[1].TrimStart(new char[] { ' ' });
+                    this.eliteInfo.SubnetMask = fields[1].TrimStart(new char[] { ' ' });
                 }
                 else if (message.Contains("DHCP: "))
                 {
-                    this.eliteInfo.DHCP = strArray[1].TrimStart(new char[] { ' ' });
+                    this.eliteInfo.DHCP = fields[1].TrimStart(new char[] { ' ' });
                 }
                 else if (message.Contains("GATEWAY: "))
                 {
-                    this.eliteInfo.Gateway = strArray[1].TrimStart(new char[] { ' ' });
+                    this.eliteInfo.Gateway = fields[1].TrimStart(new char[] { ' ' });
                 }
                 else if (message.Contains("LS Timeout: "))
                 {
-                    int num;
-                    int.TryParse(strArray[1].TrimStart(new char[] { ' ' }), out num);
-                    this.eliteInfo.LS_Timeout = num;
+                    int lsTimeout;
+                    int.TryParse(fields[1].TrimStart(new char[] { ' ' }), out lsTimeout);
+                    this.eliteInfo.LS_Timeout = lsTimeout;
                 }
                 else if (message.Contains("Rx Silent: "))
                 {
-                    this.eliteInfo.RxSilent = strArray[1].TrimStart(new char[] { ' ' });
+                    this.eliteInfo.RxSilent = fields[1].TrimStart(new char[] { ' ' });
                 }
                 else if (message.Contains("GPRS Profile: "))
                 {
-                    this.eliteInfo.GPRS_Profile = strArray[1].TrimStart(new char[] { ' ' });
+                    this.eliteInfo.GPRS_Profile = fields[1].TrimStart(new char[] { ' ' });
                 }
                 else if (message.Contains("GPRS Device ID: "))
                 {
-                    this.eliteInfo.GPRS_DeviceID = strArray[1].TrimStart(new char[] { ' ' });
+                    this.eliteInfo.GPRS_DeviceID = fields[1].TrimStart(new char[] { ' ' });
                 }
                 else if (message.Contains("OpenVPN Status: "))
                 {
-                    this.eliteInfo.OpenVPN_Status = strArray[1].TrimStart(new char[] { ' ' });
+                    this.eliteInfo.OpenVPN_Status = fields[1].TrimStart(new char[] { ' ' });
                 }
                 else if (message.Contains("Time zone: "))
                 {
-                    this.eliteInfo.TimeZone = strArray[1].TrimStart(new char[] { ' ' });
+                    this.eliteInfo.TimeZone = fields[1].TrimStart(new char[] { ' ' });
                 }
                 else if (message.Contains("NTP: "))
                 {
-                    this.eliteInfo.NTP = strArray[1].TrimStart(new char[] { ' ' });
+                    this.eliteInfo.NTP = fields[1].TrimStart(new char[] { ' ' });
                 }
                 else if (message.Contains("Master Timeserver: "))
                 {
-                    this.eliteInfo.MasterTimeserver = strArray[1].TrimStart(new char[] { ' ' });
+                    this.eliteInfo.MasterTimeserver = fields[1].TrimStart(new char[] { ' ' });
                 }
                 else if (message.Contains("Nameserver: "))
                 {
-                    this.eliteInfo.NameServer = strArray[1].TrimStart(new char[] { ' ' });
+                    this.eliteInfo.NameServer = fields[1].TrimStart(new char[] { ' ' });
                 }
                 else if (message.Contains("Promiscuous mode: "))
                 {
-                    this.eliteInfo.PromiscuousMode = strArray[1].TrimStart(new char[] { ' ' });
+                    this.eliteInfo.PromiscuousMode = fields[1].TrimStart(new char[] { ' ' });
                 }
                 else if (message.Contains("FSLS line number: "))
                 {
-                    this.eliteInfo.FSLS_LineNumber = strArray[1].TrimStart(new char[] { ' ' });
+                    this.eliteInfo.FSLS_LineNumber = fields[1].TrimStart(new char[] { ' ' });
                 }
                 else if (message.Contains("Test tag setup: "))
                 {
-                    this.eliteInfo.TestTagSetup = strArray[1].TrimStart(new char[] { ' ' });
+                    this.eliteInfo.TestTagSetup = fields[1].TrimStart(new char[] { ' ' });
                 }
                 else if (message.Contains("Comment: "))
                 {
-                    this.eliteInfo.Serial = strArray[1].TrimStart(new char[] { ' ' });
+                    this.eliteInfo.Serial = fields[1].TrimStart(new char[] { ' ' });
                 }
                 else if (message.Contains("Powerout: "))
                 {
-                    int num2;
-                    int.TryParse(strArray[1].TrimStart(new char[] { ' ' }), out num2);
-                    this.eliteInfo.Powerout = num2;
+                    int powerout;
+                    int.TryParse(fields[1].TrimStart(new char[] { ' ' }), out powerout);
+                    this.eliteInfo.Powerout = powerout;
                 }
                 else if (message.Contains("Expiry date: "))
                 {
-                    this.eliteInfo.ExpiryDate = strArray[1].TrimStart(new char[] { ' ' });
+                    this.eliteInfo.ExpiryDate = fields[1].TrimStart(new char[] { ' ' });
                 }
             }
             else
             {
                 if (message.Contains("GPRS:"))
                 {
-                    this.eliteInfo.GPRS_Status = strArray[0].TrimStart(new char[] { ' ' });
+                    this.eliteInfo.GPRS_Status = fields[0].TrimStart(new char[] { ' ' });
                 }
                 else if (message.Contains("OpenVPN"))
                 {
-                    this.eliteInfo.OpenVPN_Status = strArray[0].TrimStart(new char[] { ' ' });
+                    this.eliteInfo.OpenVPN_Status = fields[0].TrimStart(new char[] { ' ' });
                 }
             }
         }
 
         private void CheckLiteVersionString(string message)
         {
-            string[] strArray = message.Split(new char[] { ':' });
-            if (strArray.Length > 0)
+            string[] fields = message.Split(new char[] { ':' });
+            if (fields.Length > 0)
             {
                 if (message.Contains("Vdrive :"))
                 {
-                    this.Lite_Versions.Vdrive_Version = strArray[1].TrimStart(new char[] { ' ' });
+                    this.Lite_Versions.Vdrive_Version = fields[1].TrimStart(new char[] { ' ' });
                 }
                 if (message.Contains("MB :"))
                 {
-                    this.Lite_Versions.MB_Version = strArray[1].TrimStart(new char[] { ' ' });
+                    this.Lite_Versions.MB_Version = fields[1].TrimStart(new char[] { ' ' });
                 }
             }
             if ((message.Substring(0, 2) == "ab") && (message.Substring(6, 2) == "0a"))
             {
-                this.Lite_Versions.Arm_Version = message.Substring(0x16, 2);
+                this.Lite_Versions.Arm_Version = message.Substring(22, 2);
                 this.Lite_Versions.FPGA_Version = message.Substring(20, 2);
                 InvokeFunctions.SetLabelText(this.LBL_Version, "Decoder Version: " + this.Lite_Versions.Arm_Version[0] + "." + this.Lite_Versions.Arm_Version[1]);
-                int num = Convert.ToInt16(this.Lite_Versions.Arm_Version, 0x10);
-                if (num >= 20)
+                int armVersion = Convert.ToInt16(this.Lite_Versions.Arm_Version, 16);
+                if (armVersion >= 20)
                 {
-                    if (num >= 160)
+                    if (armVersion >= 160)
                     {
                         this.HideLoggingControls();
                         InvokeFunctions.SetLabelText(this.LBL_LoggingStatus, "Upgrade Rx card to enable logging.");
@@ -1290,18 +1290,18 @@ namespace Dashboard
                 this.Connected = true;
             }
             message = message.Trim(new char[] { '\n', '\r' });
-            string[] strArray = message.Split(new char[] { ',' });
-            if (strArray.Length == 13)
+            string[] fields = message.Split(new char[] { ',' });
+            if (fields.Length == 13)
             {
-                double num;
-                double num2;
-                if (double.TryParse(strArray[5], out num))
+                double txaLevel;
+                double txbLevel;
+                if (double.TryParse(fields[5], out txaLevel))
                 {
-                    this.TxA_Level = num;
+                    this.TxA_Level = txaLevel;
                 }
-                if (double.TryParse(strArray[8], out num2))
+                if (double.TryParse(fields[8], out txbLevel))
                 {
-                    this.TxB_Level = num2;
+                    this.TxB_Level = txbLevel;
                 }
             }
         }
@@ -1309,44 +1309,44 @@ namespace Dashboard
         private void SetReaderDate(string dateStr)
         {
             string s = dateStr.Substring(8, 2);
-            int num = 0;
-            int.TryParse(s, out num);
-            if (num > 60)
+            int year = 0;
+            int.TryParse(s, out year);
+            if (year > 60)
             {
-                num += 0x76c;
+                year += 1900;
             }
             else
             {
-                num += 0x7d0;
+                year += 2000;
             }
             s = dateStr.Substring(10, 2);
-            int num2 = 0;
-            int.TryParse(s, out num2);
+            int month = 0;
+            int.TryParse(s, out month);
             s = dateStr.Substring(12, 2);
-            int num3 = 0;
-            int.TryParse(s, out num3);
-            s = dateStr.Substring(0x10, 2);
-            int num4 = 0;
-            int.TryParse(s, out num4);
-            s = dateStr.Substring(0x12, 2);
-            int num5 = 0;
-            int.TryParse(s, out num5);
+            int day = 0;
+            int.TryParse(s, out day);
+            s = dateStr.Substring(16, 2);
+            int hour = 0;
+            int.TryParse(s, out hour);
+            s = dateStr.Substring(18, 2);
+            int minute = 0;
+            int.TryParse(s, out minute);
             s = dateStr.Substring(20, 2);
-            int num6 = 0;
-            int.TryParse(s, out num6);
-            int num7 = Convert.ToInt16(dateStr.Substring(0x16, 2), 0x10) * 10;
+            int second = 0;
+            int.TryParse(s, out second);
+            int millisecond = Convert.ToInt16(dateStr.Substring(22, 2), 16) * 10;
             try
             {
-                this.ReaderTime = new DateTime(num, num2, num3, num4, num5, num6, num7);
-                this.Time_Diff = (TimeSpan)(this.ReaderTime - DateTime.Now);
-                int num8 = ((0x3e8 - DateTime.Now.Millisecond) + this.Time_Diff.Milliseconds);
-                if (num8 <= 0)
+                this.ReaderTime = new DateTime(year, month, day, hour, minute, second, millisecond);
+                this.Time_Diff = this.ReaderTime - DateTime.Now;
+                int interval = ((1000 - DateTime.Now.Millisecond) + this.Time_Diff.Milliseconds);
+                if (interval <= 0)
                 {
                     this.ReaderTime = this.ReaderTime.AddSeconds(1.0);
-                    num8 += 0x3e8;
+                    interval += 1000;
                 }
                 this.UpdateReaderTimeTimer.Stop();
-                this.UpdateReaderTimeTimer.Interval = (double)num8;
+                this.UpdateReaderTimeTimer.Interval = interval;
                 this.UpdateReaderTimeTimer.Start();
                 this.DisconnectTimer.Stop();
                 this.DisconnectTimer.Start();
@@ -1380,7 +1380,7 @@ namespace Dashboard
                         case "Command_port":
                             this.ReaderType = ReaderTypes.Elite;
                             this.TCP_Command_port.Send("showversions\r\n");
-                            Thread.Sleep(0x7d0);
+                            Thread.Sleep(2000);
                             connector.Send("ab00000222\r\n");
                             this.GetTimeTimer.Start();
                             this.GetStartupTime();
@@ -1470,23 +1470,23 @@ namespace Dashboard
         {
             this.CB_SentDate.Checked = true;
             DateTime now = DateTime.Now;
-            int num = 0;
+            int interval = 0;
             if (this.ReaderType == ReaderTypes.Elite)
             {
-                num = 920 - now.Millisecond;
+                interval = 920 - now.Millisecond;
             }
             else
             {
-                num = 470 - now.Millisecond;
+                interval = 470 - now.Millisecond;
             }
-            if (num <= 0)
+            if (interval <= 0)
             {
                 now = now.AddSeconds(1.0);
-                num += 0x3e8;
+                interval += 1000;
             }
             now = now.AddSeconds(1.0);
             this.SetDateCmndString = Pelviria.GetSetDateCmnd(now);
-            this.SetTimeTimer.Interval = num;
+            this.SetTimeTimer.Interval = interval;
             this.SetTimeTimer.Start();
         }
 
@@ -1632,8 +1632,8 @@ namespace Dashboard
             form.ShowDialog();
             if (form.DialogResult == DialogResult.Abort)
             {
-                Check_updates_form form2 = new Check_updates_form();
-                form2.ShowDialog();
+                Check_updates_form updatesForm = new Check_updates_form();
+                updatesForm.ShowDialog();
             }
         }
 
@@ -1729,7 +1729,7 @@ namespace Dashboard
         {
             if (transfer_sucsess)
             {
-                Thread.Sleep(0x3e8);
+                Thread.Sleep(1000);
                 this.TCP_Command_port.Send("update_delta\n");
             }
         }
@@ -1862,8 +1862,8 @@ namespace Dashboard
             }
             else if (this.ReaderType == ReaderTypes.Lite)
             {
-                LiteVersionsForm form2 = new LiteVersionsForm(this.Lite_Versions);
-                form2.ShowDialog();
+                LiteVersionsForm form = new LiteVersionsForm(this.Lite_Versions);
+                form.ShowDialog();
             }
         }
 
@@ -2021,7 +2021,7 @@ namespace Dashboard
                 Thread.Sleep(300);
                 this.TCP_Data.Send("ab00ff4bc2\r\n");
                 Thread.Sleep(300);
-                this.SetMessageMode(0x03);
+                this.SetMessageMode(MesgModes.event1);
             }
             else
             {
@@ -2030,7 +2030,7 @@ namespace Dashboard
                 Thread.Sleep(300);
                 this.TCP_Data.Send("ab00ff4bc2\r\n");
                 Thread.Sleep(300);
-                this.SetMessageMode(0);
+                this.SetMessageMode(MesgModes.normal);
             }
         }
 
@@ -2152,19 +2152,19 @@ namespace Dashboard
             }
         }
 
-        private void SetMessageMode(int mode)
+        private void SetMessageMode(MesgModes mode)
         {
             if (this.ReaderType == ReaderTypes.Lite)
             {
-                if (mode == 5)//fsls
+                if (mode == MesgModes.fsls)
                 {
                     this.TCP_Data.Send("ab0003090505075d\r\n");
                 }
-                else if (mode == 3)//fs
+                else if (mode == MesgModes.event1)
                 {
                     this.TCP_Data.Send("ab0003090305075b\r\n");
                 }
-                else if (mode == 0)
+                else if (mode == MesgModes.normal)
                 {
                     this.TCP_Data.Send("ab00030900050758\r\n");
                 }
@@ -2174,17 +2174,17 @@ namespace Dashboard
         }
         private void RB_FS_Click(object sender, EventArgs e)
         {
-            this.SetMessageMode(3);
+            this.SetMessageMode(MesgModes.event1);
         }
 
         private void RB_FSLS_Click(object sender, EventArgs e)
         {
-            this.SetMessageMode(5);
+            this.SetMessageMode(MesgModes.fsls);
         }
 
         private void RB_Normal_Click(object sender, EventArgs e)
         {
-            this.SetMessageMode(0);
+            this.SetMessageMode(MesgModes.normal);
         }
 
         private void updateInfoToolStripMenuItem_Click(object sender, EventArgs e)
