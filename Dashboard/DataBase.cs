@@ -45,41 +45,41 @@ namespace Dashboard
             this.sqlite_cmd = this.sqlite_conn.CreateCommand();
             this.sqlite_cmd.CommandText = "SELECT name FROM sqlite_master";
             this.sqlite_datareader = this.sqlite_cmd.ExecuteReader();
-            bool flag = false;
+            bool exists = false;
             while (this.sqlite_datareader.Read())
             {
                 string str = this.sqlite_datareader[0].ToString();
                 if (str == tableName)
                 {
-                    flag = true;
+                    exists = true;
                 }
             }
             this.sqlite_datareader.Close();
-            return flag;
+            return exists;
         }
 
         public void InsertInto_Tags(string tablename, tag_t tag)
         {
-            int num;
+            int fslsCode;
             // The fsls enum is stored as an integer code: FS is 2, LS is 1, and None or any
             // unlisted value is 0. GetAll_Tag_Events reverses this mapping, so both switches must
             // change together.
             switch (tag.fsls)
             {
                 case tag_t.FSLS_Options.FS:
-                    num = 2;
+                    fslsCode = 2;
                     break;
 
                 case tag_t.FSLS_Options.LS:
-                    num = 1;
+                    fslsCode = 1;
                     break;
 
                 case tag_t.FSLS_Options.None:
-                    num = 0;
+                    fslsCode = 0;
                     break;
 
                 default:
-                    num = 0;
+                    fslsCode = 0;
                     break;
             }
             string str = string.Concat(new object[] { 
@@ -110,7 +110,7 @@ namespace Dashboard
                 this.sqlite_cmd.Parameters.AddWithValue("@time", tag.time ?? string.Empty);
                 this.sqlite_cmd.Parameters.AddWithValue("@ms", tag.ms);
                 this.sqlite_cmd.Parameters.AddWithValue("@lrc", tag.lrc ?? string.Empty);
-                this.sqlite_cmd.Parameters.AddWithValue("@fsls", num);
+                this.sqlite_cmd.Parameters.AddWithValue("@fsls", fslsCode);
                 this.sqlite_cmd.Parameters.AddWithValue("@datetime", tag.comp_datetime ?? string.Empty);
                 this.sqlite_cmd.ExecuteNonQuery();
                 this.sqlite_cmd.Parameters.Clear();
@@ -214,14 +214,14 @@ namespace Dashboard
             command.CommandText = "SELECT * FROM " + tableName + " where uid = @uid limit 1";
             command.Parameters.AddWithValue("@uid", uid ?? string.Empty);
             this.sqlite_datareader = command.ExecuteReader();
-            bool flag = false;
+            bool found = false;
             if (this.sqlite_datareader.Read())
             {
-                flag = true;
+                found = true;
             }
             this.sqlite_datareader.Close();
             command.Dispose();
-            return flag;
+            return found;
         }
 
         public List<string> GetUniqueUIDs(string tableName)
@@ -241,7 +241,7 @@ namespace Dashboard
         {
             this.sqlite_cmd.CommandText = "SELECT COUNT(DISTINCT uid) AS unique_tags FROM " + tableName;
             this.sqlite_datareader = this.sqlite_cmd.ExecuteReader();
-            int num = 0;
+            int uniqueTags = 0;
             if (this.sqlite_datareader.Read())
             {
                 string str = this.sqlite_datareader["unique_tags"].ToString();
@@ -249,15 +249,15 @@ namespace Dashboard
                 // int.Parse from failing if the value comes back as text with nothing in it.
                 if (string.IsNullOrEmpty(str))
                 {
-                    num = 0;
+                    uniqueTags = 0;
                 }
                 else
                 {
-                    num = int.Parse(str);
+                    uniqueTags = int.Parse(str);
                 }
             }
             this.sqlite_datareader.Close();
-            return num;
+            return uniqueTags;
         }
 
         public DataSet LoadAllData(string tableName)
@@ -306,8 +306,8 @@ namespace Dashboard
                 item.lrc = this.sqlite_datareader["lrc"].ToString();
                 // The stored code maps back as 2 to FS, 1 to LS and 0 to None; any other stored
                 // value also becomes None, the same fallback InsertInto_Tags uses when writing.
-                int num = Convert.ToInt16(this.sqlite_datareader["fsls"].ToString());
-                switch (num)
+                int fslsCode = Convert.ToInt16(this.sqlite_datareader["fsls"].ToString());
+                switch (fslsCode)
                 {
                     case 2:
                         item.fsls = tag_t.FSLS_Options.FS;

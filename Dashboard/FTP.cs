@@ -106,12 +106,12 @@ namespace Dashboard
                 ftpWebRequest.Timeout = RequestTimeout;
                 // The reply, its reader and the file are closed when a read or write fails too.
                 using (var ftpWebResponse = (FtpWebResponse) ftpWebRequest.GetResponse())
-                using (var boilerPlateBinaryReader = new BinaryReader(ftpWebResponse.GetResponseStream()))
+                using (var binaryReader = new BinaryReader(ftpWebResponse.GetResponseStream()))
                 using (var fileStream = new FileStream(local_filepath, FileMode.Create))
                 {
                     // The int cast limits this path to files under 2 GB; a larger size wraps the value
                     // and the read fails.
-                    fileStream.Write(boilerPlateBinaryReader.ReadBytes((int) contentLength), 0, (int) contentLength);
+                    fileStream.Write(binaryReader.ReadBytes((int) contentLength), 0, (int) contentLength);
                 }
                 if (transferComplete != null)
                 {
@@ -307,26 +307,26 @@ namespace Dashboard
                 ftpWebRequest.Timeout = RequestTimeout;
                 // The reply, its reader and the file are closed when a read or write fails too.
                 using (ftpWebResponse = (FtpWebResponse) ftpWebRequest.GetResponse())
-                using (var boilerPlateBinaryReader = new BinaryReader(ftpWebResponse.GetResponseStream()))
+                using (var binaryReader = new BinaryReader(ftpWebResponse.GetResponseStream()))
                 using (var fileStream = new FileStream(local_filepath, FileMode.Create))
                 {
-                    long num = 0L;
+                    long bytesRead = 0L;
                     // Chunk size; the last chunk is cut down to the bytes still left so the file is
                     // not padded.
-                    var num2 = 1024;
-                    while (num < contentLength)
+                    var chunkSize = 1024;
+                    while (bytesRead < contentLength)
                     {
-                        if (contentLength - num < num2)
+                        if (contentLength - bytesRead < chunkSize)
                         {
-                            num2 = (int) (contentLength - num);
+                            chunkSize = (int) (contentLength - bytesRead);
                         }
-                        fileStream.Write(boilerPlateBinaryReader.ReadBytes(num2), 0, num2);
+                        fileStream.Write(binaryReader.ReadBytes(chunkSize), 0, chunkSize);
                         // Counts the bytes of this chunk, so the final progress value is
                         // contentLength. Example: for 2500 bytes it reports 1024, 2048, 2500.
-                        num += num2;
+                        bytesRead += chunkSize;
                         if (binaryReadStep != null)
                         {
-                            binaryReadStep(num);
+                            binaryReadStep(bytesRead);
                         }
                     }
                 }
@@ -384,22 +384,22 @@ namespace Dashboard
                         ftpWebRequest.Timeout = RequestTimeout;
                         // The reply, its reader and the file are closed when a read or write fails too.
                         using (ftpWebResponse = (FtpWebResponse) ftpWebRequest.GetResponse())
-                        using (var boilerPlateBinaryReader = new BinaryReader(ftpWebResponse.GetResponseStream()))
+                        using (var binaryReader = new BinaryReader(ftpWebResponse.GetResponseStream()))
                         using (var fileStream = new FileStream(current.LocalFile, FileMode.Create))
                         {
-                            long num = 0L;
-                            var num2 = 1024;
-                            while (num < contentLength)
+                            long bytesRead = 0L;
+                            var chunkSize = 1024;
+                            while (bytesRead < contentLength)
                             {
-                                if (contentLength - num < num2)
+                                if (contentLength - bytesRead < chunkSize)
                                 {
-                                    num2 = (int) (contentLength - num);
+                                    chunkSize = (int) (contentLength - bytesRead);
                                 }
-                                fileStream.Write(boilerPlateBinaryReader.ReadBytes(num2), 0, num2);
-                                num += num2;
+                                fileStream.Write(binaryReader.ReadBytes(chunkSize), 0, chunkSize);
+                                bytesRead += chunkSize;
                                 if (binaryReadStep != null)
                                 {
-                                    binaryReadStep(num);
+                                    binaryReadStep(bytesRead);
                                 }
                             }
                         }
@@ -489,10 +489,10 @@ namespace Dashboard
                 {
                     while (!streamReader.EndOfStream)
                     {
-                        var text = streamReader.ReadLine();
-                        if (text.Contains("Starting serial ports"))
+                        var line = streamReader.ReadLine();
+                        if (line.Contains("Starting serial ports"))
                         {
-                            dateTime = GetStartupTime(text);
+                            dateTime = GetStartupTime(line);
                         }
                     }
                 }
@@ -527,8 +527,7 @@ namespace Dashboard
         /// </summary>
         public void Send_File(string host, string filepath)
         {
-            var text = "ftp://" + host;
-            var ftpWebRequest = (FtpWebRequest) WebRequest.Create(text);
+            var ftpWebRequest = (FtpWebRequest) WebRequest.Create("ftp://" + host);
             ftpWebRequest.Method = "STOR";
             ftpWebRequest.Credentials = new NetworkCredential("anonymous", "anonymous@test.com");
             var bytes = File.ReadAllBytes(filepath);
@@ -574,20 +573,20 @@ namespace Dashboard
                 // The request stream is closed when a read or write fails too.
                 using (var requestStream = ftpWebRequest.GetRequestStream())
                 {
-                    long num = 0L;
-                    int num2 = 1024;
-                    while (num < length)
+                    long bytesSent = 0L;
+                    int chunkSize = 1024;
+                    while (bytesSent < length)
                     {
-                        if (length - num < num2)
+                        if (length - bytesSent < chunkSize)
                         {
-                            num2 = (int) (length - num);
+                            chunkSize = (int) (length - bytesSent);
                         }
-                        var array = binaryReader.ReadBytes(num2);
-                        requestStream.Write(array, 0, array.Length);
-                        num += num2;
+                        var chunk = binaryReader.ReadBytes(chunkSize);
+                        requestStream.Write(chunk, 0, chunk.Length);
+                        bytesSent += chunkSize;
                         if (binaryWriteStep != null)
                         {
-                            binaryWriteStep(num);
+                            binaryWriteStep(bytesSent);
                         }
                     }
                 }
