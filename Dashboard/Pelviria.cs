@@ -11,8 +11,7 @@ namespace Dashboard
         public static string getLRC(string DataPacket)
         {
             // Calc the checksum
-            char[] buff = new char[255];
-            buff = DataPacket.ToCharArray();
+            char[] buff = DataPacket.ToCharArray();
             int intChecksum = 0;
             for (int i = 0; i < DataPacket.Length; i++)
             {
@@ -20,8 +19,7 @@ namespace Dashboard
             }
 
             // Format hexadecimal checksum 
-            string hexSumStr = string.Empty;
-            hexSumStr = String.Format("{0:X}", intChecksum);
+            string hexSumStr = String.Format("{0:X}", intChecksum);
 
             // strip off the 10's column. 
             hexSumStr = hexSumStr.Substring(hexSumStr.Length - 2, 2);
@@ -37,9 +35,7 @@ namespace Dashboard
         {
             if (commandstring.Length >= 6)
             {
-                string temp;
-                temp = commandstring + getLRC(commandstring.Substring(2, commandstring.Length - 2));
-                return temp;
+                return commandstring + getLRC(commandstring.Substring(2, commandstring.Length - 2));
             }
             return string.Empty;
         }

@@ -222,8 +222,7 @@ namespace Dashboard
                 // silently.
                 if (Connected)
                 {
-                    byte[] data;
-                    data = Encoding.UTF8.GetBytes(stringData);
+                    byte[] data = Encoding.UTF8.GetBytes(stringData);
                     // Each send has its own args, so a send still running neither makes this one
                     // throw nor shares the buffer that the receive loop is reading into.
                     SocketAsyncEventArgs socketEventArgSend = new SocketAsyncEventArgs();
