@@ -191,6 +191,13 @@ namespace Tests
             Ui.Click(window, "BTN_RecordingStart");
             Assert.True(Ui.WaitFor(() => Ui.Get<Label>(window, "LBL_RecordingValue").Text == "True" && Ui.Get<Label>(window, "LBL_MessageModeValue").Text == "first/last"));
             window.Close();
+
+            // A closed window lets go of the reader: the next one gets the reader's counts.
+            Ui.Click(form, "recordingToolStripMenuItem");
+            window = Application.OpenForms.OfType<Dashboard.Recording.Recording>().Single();
+            Ui.Click(window, "BTN_Update");
+            Assert.True(Ui.WaitFor(() => Ui.Get<Label>(window, "LBL_TotalRecordsCount").Text == "100000"), "second window");
+            window.Close();
         }
 
         [Fact]

@@ -357,6 +357,7 @@ namespace Dashboard.Recording
             this.Name = "Recording";
             this.Text = "Recording";
             this.Load += new System.EventHandler(this.Recording_Load);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.Recording_FormClosed);
             this.GB_Records.ResumeLayout(false);
             this.GB_Records.PerformLayout();
             this.GB_Recording.ResumeLayout(false);

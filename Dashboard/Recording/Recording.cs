@@ -90,6 +90,19 @@ namespace Dashboard.Recording
             reader.TCP_Data.Send("ab00ff0995" + "\r\n");
         }
 
+        /// <summary>
+        /// Lets go of the two handlers attached in the constructor, so the reader no longer calls
+        /// into the closed form.
+        /// </summary>
+        private void Recording_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            reader.recordMessageReceived -=
+                new ReaderForm.recordMessageDelegate(reader_recordMessageReceived);
+
+            reader.replayRecordReceived -=
+                 new ReaderForm.replayMessageDelegate(reader_replayRecordReceived);
+        }
+
         #endregion
 
         #region Event Handler Functions
